@@ -9,6 +9,7 @@ public sealed partial class CameraCaptureForm : Form
 {
     public CameraCaptureForm()
     {
+        InitializeComponent();
         commandStep = 1;
         isConnected = true;
         scaleX = 1.0;

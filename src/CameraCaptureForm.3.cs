@@ -12,12 +12,6 @@ using System.Windows.Forms;
 
 public sealed partial class CameraCaptureForm : Form
 {
-    [DllImport("wininet.dll", SetLastError = true)]
-    public static extern int InternetAttemptConnect(uint dwReserved);
-
-    [DllImport("wininet.dll", SetLastError = true)]
-    public static extern bool InternetGetConnectedState(long flags, long reserved);
-
     private void CaptureAndSaveImages()
     {
         const int maxAttempts = 5;
@@ -216,7 +210,7 @@ public sealed partial class CameraCaptureForm : Form
                             Bitmap differenceMask;
                             // When a reference image is enabled, the stored frame is the
                             // difference-highlighted image rather than the raw capture.
-                            FrameBuffer[FrameCount] = ImageTools.HighlightDifferences(BytesToBitmap(pictureData), ReferenceImage, (int)OverlayScaleBox.Value, out differenceMask);
+                            FrameBuffer[FrameCount] = ImageTools.ExtractEdgesWithThreshold(BytesToBitmap(pictureData), ReferenceImage, (int)OverlayScaleBox.Value, out differenceMask);
                         }
                         else
                         {
@@ -752,6 +746,7 @@ public sealed partial class CameraCaptureForm : Form
                 // The test shot is saved as an uncompressed BMP in the undated output folder
                 // before it is shrunk for preview.
                 bitmap.Save(path2 + ResourceStrings.LookupString(-1065948185) + (CameraList.SelectedIndex + 1).ToString() + ResourceStrings.LookupString(-1065948170), ImageFormat.Bmp);
+                ReferenceImage = bitmap;
                 bitmap = (Bitmap)ResizeImage(bitmap, previewSize);
                 PreviewBox.Image = bitmap;
                 try
@@ -860,7 +855,7 @@ public sealed partial class CameraCaptureForm : Form
         return bitmap.Clone(region, bitmap.PixelFormat);
     }
 
-    private static Image ResizeImage(Image imgPhoto, Size size)
+    private Image ResizeImage(Image imgPhoto, Size size)
     {
         float scale;
         float scaleWidth;

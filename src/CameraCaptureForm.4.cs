@@ -10,9 +10,6 @@ using Kaliko.ImageLibrary.Filters;
 
 public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 {
-	[DllImport("wininet.dll", EntryPoint = "InternetAttemptConnect", SetLastError = true)]public extern static int InternetAttemptConnect(uint dwReserved);
-	[DllImport("wininet.dll", EntryPoint = "InternetGetConnectedState", SetLastError = true)]public static extern bool InternetGetConnectedState(long lpSFlags, long lpdwReserved);
-	
 	private string FetchWeatherHtml (bool fg)
 	{
 		
@@ -201,7 +198,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 				}
 				
 				//Get Next Weather Source code data
-				if (timeCheckBox.Checked == true)
+				if (GammaCheckBox.Checked == true)
 				{
 					startIndex = websiteData_Loc.IndexOf("Next24Hrs");
 					startIndex2 = websiteData_Loc.IndexOf("V_TEMP", startIndex );

@@ -8,15 +8,6 @@ using System.Windows.Forms;
 
 public sealed partial class CameraCaptureForm : Form
 {
-	/// <summary>
-	/// Win32 imports from wininet; the signatures follow the declarations here as they stand.
-	/// </summary>
-	[DllImport("wininet.dll", CharSet = CharSet.None, ExactSpelling = false, SetLastError = true)]
-	public static extern int InternetAttemptConnect(uint reserved);
-
-	[DllImport("wininet.dll", CharSet = CharSet.None, ExactSpelling = false, SetLastError = true)]
-	public static extern bool InternetGetConnectedState(long flags, long reserved);
-
 	private Bitmap DrawCaption(Bitmap bmp)
 	{
 		Size size = new Size();
