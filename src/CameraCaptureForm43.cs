@@ -171,6 +171,9 @@ public sealed partial class CameraCaptureForm : Form
 		}
 		// Drawing goes onto a copy, so the bitmap passed in keeps no caption.
 		Bitmap bitmap = new Bitmap(bmp);
+		// The line height below is taken at the copy's resolution. Mono's libgdiplus gives a copy no
+		// resolution (0 dpi, which puts the caption below the picture), so it gets the screen's 96.
+		bitmap.SetResolution(96f, 96f);
 		Font font = new Font(this.FontNameBox.Text, num2);
 		size = bitmap.Size;
 		// Top of the darkened band. It sits one fifth of a line above the caption's top, so the
