@@ -1413,7 +1413,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         // 
         this.StatusLabel.Location = new System.Drawing.Point(546, 144);
         this.StatusLabel.Size = new System.Drawing.Size(238, 30);
-        this.StatusLabel.Text = "Stopped";
+        this.StatusLabel.Text = "";
         // 
         // cameraGroup
         // 
