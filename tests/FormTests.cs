@@ -172,6 +172,45 @@ public class FormTests
     }
 
     [Fact]
+    public void ProcessingChangesBrightnessSaturationLightnessAndSharpness()
+    {
+        using (Station station = new Station(Gray(1)))
+        {
+            Func<Color, Color, Color[]> process = (left, right) =>
+            {
+                Bitmap picture = new Bitmap(8, 8);
+                using (Graphics graphics = Graphics.FromImage(picture))
+                {
+                    graphics.Clear(left);
+                    graphics.FillRectangle(new SolidBrush(right), 4, 0, 4, 8);
+                }
+                Bitmap result = (Bitmap)station.Call("ProcessImage", picture);
+                return new[] { result.GetPixel(3, 4), result.GetPixel(4, 4) };
+            };
+            station.Get<TrackBar>("exposureTrackBar").Value = -10;
+            Near(140, process(Gray(200), Gray(200))[0].G);
+            station.Get<TrackBar>("exposureTrackBar").Value = 0;
+            station.Get<TrackBar>("tintTrackBar").Value = -255;
+            Color grey = process(Color.Red, Color.Red)[0];
+            Near(79, grey.R);
+            Near(79, grey.G);
+            station.Get<TrackBar>("tintTrackBar").Value = 0;
+            station.Get<TrackBar>("softenTrackBar").Value = 10;
+            Near(177, process(Gray(100), Gray(100))[0].G);
+            station.Get<TrackBar>("softenTrackBar").Value = 0;
+            // Above 10 the edge steepens, by the kernel or, when chosen, by the unsharp mask.
+            station.Get<TrackBar>("sharpenTrackBar").Value = 20;
+            Color[] edge = process(Gray(50), Gray(200));
+            Near(12, edge[0].G);
+            Near(237, edge[1].G);
+            station.Check("sharpenCheckBox");
+            edge = process(Gray(50), Gray(200));
+            Near(0, edge[0].G);
+            Near(251, edge[1].G);
+        }
+    }
+
+    [Fact]
     public void TheCaptionTakesTheIncludeFileOnlyWhenItExists()
     {
         using (Station station = new Station(Gray(1)))
