@@ -29,6 +29,11 @@ public class FormTests
         using (Station station = new Station())
         {
             Assert.Empty(station.Get<ListBox>("CameraList").Items);
+            // Reset runs the start-up again and finds the camera that has come since.
+            Picture(Path.Combine(station.Folder, "camera", "0.png"), 8, 8, Gray(90));
+            Environment.SetEnvironmentVariable("WEBCAM_PICTURE", Path.Combine(station.Folder, "camera"));
+            station.Get<Button>("ResetButton").PerformClick();
+            Assert.Single(station.Get<ListBox>("CameraList").Items);
         }
     }
 
@@ -238,6 +243,10 @@ public class FormTests
             station.Get<Button>("StartButton").PerformClick();
             Assert.True(station.Get<Timer>("timer1").Enabled);
             Assert.False(station.Get<MenuStrip>("MainMenu").Enabled);
+            station.Get<Button>("PauseButton").PerformClick();
+            Assert.False(station.Get<Timer>("timer1").Enabled);
+            station.Get<Button>("PauseButton").PerformClick();
+            Assert.True(station.Get<Timer>("timer1").Enabled);
             station.Capture();
             Assert.Equal(5, recoveries);
             Assert.False(station.Get<Timer>("timer1").Enabled);
