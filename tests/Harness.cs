@@ -84,7 +84,8 @@ internal sealed class Station : IDisposable
     {
         foreach (string box in boxes)
         {
-            Get<ButtonBase>(box).GetType().GetProperty("Checked").SetValue(Get<ButtonBase>(box), true);
+            ButtonBase button = Get<ButtonBase>(box);
+            button.GetType().GetProperty("Checked").SetValue(button, true);
         }
     }
 
