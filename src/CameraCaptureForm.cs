@@ -1360,29 +1360,29 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         // 
         this.PreviewGroupBox.Controls.Add(this.PreviewBox);
         this.PreviewGroupBox.Location = new System.Drawing.Point(6, 6);
-        this.PreviewGroupBox.Size = new System.Drawing.Size(532, 418);
+        this.PreviewGroupBox.Size = new System.Drawing.Size(806, 607);
         this.PreviewGroupBox.Text = "Preview";
         // 
         // PreviewBox
         // 
         this.PreviewBox.Location = new System.Drawing.Point(6, 20);
-        this.PreviewBox.Size = new System.Drawing.Size(520, 390);
+        this.PreviewBox.Size = new System.Drawing.Size(800, 581);
         this.PreviewBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
         // 
         // label2
         // 
         this.label2.AutoSize = true;
-        this.label2.Location = new System.Drawing.Point(546, 6);
+        this.label2.Location = new System.Drawing.Point(820, 6);
         this.label2.Text = "Camera:";
         // 
         // CameraList
         // 
-        this.CameraList.Location = new System.Drawing.Point(546, 22);
+        this.CameraList.Location = new System.Drawing.Point(820, 22);
         this.CameraList.Size = new System.Drawing.Size(238, 56);
         // 
         // StartButton
         // 
-        this.StartButton.Location = new System.Drawing.Point(546, 84);
+        this.StartButton.Location = new System.Drawing.Point(820, 84);
         this.StartButton.Size = new System.Drawing.Size(116, 25);
         this.StartButton.Text = "Start";
         this.StartButton.Click += new System.EventHandler(this.StartButton_Click);
@@ -1390,28 +1390,28 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         // PauseButton
         // 
         this.PauseButton.Enabled = false;
-        this.PauseButton.Location = new System.Drawing.Point(668, 84);
+        this.PauseButton.Location = new System.Drawing.Point(942, 84);
         this.PauseButton.Size = new System.Drawing.Size(116, 25);
         this.PauseButton.Text = "Pause";
         this.PauseButton.Click += new System.EventHandler(this.PauseButton_Click);
         // 
         // ResetButton
         // 
-        this.ResetButton.Location = new System.Drawing.Point(546, 113);
+        this.ResetButton.Location = new System.Drawing.Point(820, 113);
         this.ResetButton.Size = new System.Drawing.Size(116, 25);
         this.ResetButton.Text = "Reset camera";
         this.ResetButton.Click += new System.EventHandler(this.ResetButton_Click);
         // 
         // ReloadButton
         // 
-        this.ReloadButton.Location = new System.Drawing.Point(668, 113);
+        this.ReloadButton.Location = new System.Drawing.Point(942, 113);
         this.ReloadButton.Size = new System.Drawing.Size(116, 25);
         this.ReloadButton.Text = "Test shot";
         this.ReloadButton.Click += new System.EventHandler(this.ReloadButton_Click);
         // 
         // StatusLabel
         // 
-        this.StatusLabel.Location = new System.Drawing.Point(546, 144);
+        this.StatusLabel.Location = new System.Drawing.Point(820, 144);
         this.StatusLabel.Size = new System.Drawing.Size(238, 30);
         this.StatusLabel.Text = "";
         // 
@@ -1423,7 +1423,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.cameraGroup.Controls.Add(this.ApertureTrackBar);
         this.cameraGroup.Controls.Add(this.label5);
         this.cameraGroup.Controls.Add(this.BrightnessTrackBar);
-        this.cameraGroup.Location = new System.Drawing.Point(546, 176);
+        this.cameraGroup.Location = new System.Drawing.Point(820, 176);
         this.cameraGroup.Size = new System.Drawing.Size(238, 164);
         this.cameraGroup.Text = "Camera";
         // 
@@ -1476,13 +1476,13 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         // label6
         // 
         this.label6.AutoSize = true;
-        this.label6.Location = new System.Drawing.Point(552, 358);
+        this.label6.Location = new System.Drawing.Point(826, 358);
         this.label6.Text = "Output size";
         // 
         // ResolutionTrackBar
         // 
         this.ResolutionTrackBar.Enabled = false;
-        this.ResolutionTrackBar.Location = new System.Drawing.Point(642, 346);
+        this.ResolutionTrackBar.Location = new System.Drawing.Point(916, 346);
         this.ResolutionTrackBar.Maximum = 6;
         this.ResolutionTrackBar.Size = new System.Drawing.Size(142, 45);
         this.ResolutionTrackBar.Value = 6;
@@ -1490,25 +1490,25 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         // label7
         // 
         this.label7.AutoSize = true;
-        this.label7.Location = new System.Drawing.Point(552, 404);
+        this.label7.Location = new System.Drawing.Point(826, 404);
         this.label7.Text = "Shot preset";
         // 
         // PresetTrackBar
         // 
-        this.PresetTrackBar.Location = new System.Drawing.Point(642, 392);
+        this.PresetTrackBar.Location = new System.Drawing.Point(916, 392);
         this.PresetTrackBar.Maximum = 4;
         this.PresetTrackBar.Size = new System.Drawing.Size(142, 45);
         // 
         // label8
         // 
         this.label8.AutoSize = true;
-        this.label8.Location = new System.Drawing.Point(552, 447);
+        this.label8.Location = new System.Drawing.Point(826, 447);
         this.label8.Text = "Test exposure (s):";
         // 
         // TestExposureBox
         // 
         this.TestExposureBox.DecimalPlaces = 1;
-        this.TestExposureBox.Location = new System.Drawing.Point(700, 444);
+        this.TestExposureBox.Location = new System.Drawing.Point(974, 444);
         this.TestExposureBox.Maximum = new decimal(new int[] { 60, 0, 0, 0 });
         this.TestExposureBox.Size = new System.Drawing.Size(60, 20);
         this.TestExposureBox.Value = new decimal(new int[] { 10, 0, 0, 65536 });
@@ -2847,7 +2847,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         // 
         // CameraCaptureForm
         // 
-        this.ClientSize = new System.Drawing.Size(800, 560);
+        this.ClientSize = new System.Drawing.Size(1074, 560);
         this.Controls.Add(this.tabControl1);
         this.Controls.Add(this.MainMenu);
         this.Controls.Add(this.StatusBar);
