@@ -28,8 +28,8 @@ internal sealed class ImageTools
 		Subtract subtract = new Subtract(smoothedGray);
 		Bitmap difference = subtract.Apply(sourceGray);
 
-		Bitmap mask = thresholdFilter.Apply(difference);
-		mask = dilatation.Apply(mask);
+		Bitmap thresholded = thresholdFilter.Apply(difference);
+		Bitmap mask = dilatation.Apply(thresholded);
 		Bitmap invertedMask = invert.Apply(mask);
 
 		// The mask (0 or 255) and its inverse pick disjoint pixels, so Add never sums two nonzero
@@ -40,7 +40,17 @@ internal sealed class ImageTools
 		Bitmap originalPart = applyMask.Apply(source);
 
 		Add add = new Add(smoothedPart);
-		return add.Apply(originalPart);
+		Bitmap result = add.Apply(originalPart);
+		smoothed.Dispose();
+		smoothedGray.Dispose();
+		sourceGray.Dispose();
+		difference.Dispose();
+		thresholded.Dispose();
+		mask.Dispose();
+		invertedMask.Dispose();
+		smoothedPart.Dispose();
+		originalPart.Dispose();
+		return result;
 	}
 
 	/// <summary>
@@ -61,7 +71,12 @@ internal sealed class ImageTools
 		Bitmap originalPart = applyMask.Apply(source);
 
 		Add add = new Add(smoothedPart);
-		return add.Apply(originalPart);
+		Bitmap result = add.Apply(originalPart);
+		smoothed.Dispose();
+		invertedMask.Dispose();
+		smoothedPart.Dispose();
+		originalPart.Dispose();
+		return result;
 	}
 
 	/// <summary>
@@ -97,6 +112,14 @@ internal sealed class ImageTools
 		Bitmap combined = add.Apply(originalPart);
 
 		Subtract subtract = new Subtract(maskedReference);
-		return subtract.Apply(combined);
+		Bitmap result = subtract.Apply(combined);
+		grayReference.Dispose();
+		mask.Dispose();
+		invertedMask.Dispose();
+		smoothed.Dispose();
+		smoothedPart.Dispose();
+		originalPart.Dispose();
+		combined.Dispose();
+		return result;
 	}
 }
