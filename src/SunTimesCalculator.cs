@@ -41,9 +41,9 @@ internal sealed partial class SunTimesCalculator
 	{
 		lock (syncRoot)
 		{
-			// Negated whole-hour UTC offset of the local zone on that date: UTC+2 gives -2, UTC-5
-			// gives 5.
-			double timeZone = -(int)Math.Round(TimeZone.CurrentTimeZone.GetUtcOffset(date).TotalSeconds / 3600d);
+			// Negated UTC offset of the local zone on that date, in hours: UTC+2 gives -2, UTC-5
+			// gives 5, UTC+5:30 gives -5.5.
+			double timeZone = -TimeZone.CurrentTimeZone.GetUtcOffset(date).TotalSeconds / 3600d;
 			// Days counted from Julian day 2451545.0. Midnight of 1 January 2000 gives 2451544.5,
 			// so -0.5.
 			double days = GetJulianDay(date) - 2451545.0;
@@ -254,6 +254,13 @@ internal sealed partial class SunTimesCalculator
 		double time = hour + fraction + 0.008333333333333333;
 		int hours = (int)Math.Floor(time);
 		int minutes = (int)Math.Floor((time - hours) * 60d);
+		// A crossing in the day's last half minute rounds to 24:00, which the day can't hold: it
+		// stays at 23:59.
+		if (hours == 24)
+		{
+			hours = 23;
+			minutes = 59;
+		}
 
 		double angle = hourAngle[0] + fraction * (hourAngle[2] - hourAngle[0]);
 		double y = -Math.Cos(declination[1]) * Math.Sin(angle);

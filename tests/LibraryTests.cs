@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Runtime.Serialization;
 using AForge.Imaging.Filters;
 using Xunit;
@@ -28,7 +30,7 @@ public class LibraryTests
     // Local time (the calculator's clock) minus a UTC time in hours, in minutes, wrapped to a day.
     static double Off(DateTime local, double utcHours)
     {
-        double offset = Math.Round(TimeZone.CurrentTimeZone.GetUtcOffset(local.Date).TotalHours);
+        double offset = TimeZone.CurrentTimeZone.GetUtcOffset(local.Date).TotalHours;
         return ((local.TimeOfDay.TotalMinutes - (utcHours + offset) * 60) % 1440 + 2160) % 1440 - 720;
     }
 
@@ -56,6 +58,34 @@ public class LibraryTests
         var tromso = Times(new Sun.Latitude(69, 39, 0, Sun.LatitudeHemisphere.North), new Sun.Longitude(18, 57, 0, Sun.LongitudeHemisphere.East));
         Assert.True(tromso.rises);
         Assert.False(tromso.sets);
+
+        // A set in the day's last half minute rounds to 23:59: at the equator, minute by minute of
+        // longitude, the set passes through every moment of the day.
+        var sets = Enumerable.Range(0, 360 * 60).Select(m => Times(new Sun.Latitude(0, 0, 0, Sun.LatitudeHemisphere.North), new Sun.Longitude(m / 60, m % 60, 0, Sun.LongitudeHemisphere.East)).set);
+        Assert.Contains(sets, set => set.Hour == 23 && set.Minute == 59);
+
+        // In a half-hour zone the times keep the half hour.
+        string zone = Environment.GetEnvironmentVariable("TZ");
+        try
+        {
+            LocalZone("Asia/Kolkata");
+            var delhi = Times(new Sun.Latitude(28, 37, 0, Sun.LatitudeHemisphere.North), new Sun.Longitude(77, 13, 0, Sun.LongitudeHemisphere.East));
+            Assert.Equal(5.5, TimeZone.CurrentTimeZone.GetUtcOffset(delhi.rise).TotalHours);
+            Assert.InRange(Off(delhi.rise, -7 / 60.0), -5, 5);
+            Assert.InRange(Off(delhi.set, 13 + 52 / 60.0), -5, 5);
+        }
+        finally
+        {
+            LocalZone(zone);
+        }
+    }
+
+    // Mono keeps TimeZone.CurrentTimeZone past ClearCachedData, so its cache is emptied as well.
+    static void LocalZone(string zone)
+    {
+        Environment.SetEnvironmentVariable("TZ", zone);
+        TimeZoneInfo.ClearCachedData();
+        typeof(TimeZone).GetField("currentTimeZone", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
     }
 
     [Fact]
