@@ -29,9 +29,8 @@ public sealed partial class CameraCaptureForm : Form
         ImageCodecInfo imageCodecInfo = ImageCodecInfo.GetImageEncoders()[1];
         EncoderParameters encoderParameters = new EncoderParameters(1);
         encoderParameters.Param[0] = param;
-        // Both streams are created once per call, outside the retry loop. If a later attempt
-        // reaches the save steps again, it appends to bytes already written, and ToArray returns
-        // everything written so far.
+        // Both streams are created once per call, outside the retry loop. Each save empties its
+        // stream first, so a later attempt that reaches the save steps again replaces the bytes.
         MemoryStream memoryStream = new MemoryStream();
         MemoryStream ms = new MemoryStream();
         // commandStep cycles from 1 through RepeatCountUpDown.Value and then wraps back to 1. For
@@ -454,6 +453,7 @@ public sealed partial class CameraCaptureForm : Form
                     image = (Bitmap)ResizeImage(finalImage, saveSize);
                     quality = QualityTrackBar.Value;
                     SaveJpegWithQuality(baseFolder + ResourceStrings.LookupString(-1065947939) + (CameraList.SelectedIndex + 1).ToString() + ResourceStrings.LookupString(-1065947992), image, quality);
+                    memoryStream.SetLength(0);
                     image.Save(memoryStream, imageCodecInfo, encoderParameters);
                     lastEncodedBytes = memoryStream.ToArray();
                 }
@@ -484,6 +484,7 @@ public sealed partial class CameraCaptureForm : Form
                 quality = QualityTrackBar.Value;
                 SaveJpegWithQuality(baseFolder + ResourceStrings.LookupString(-1065948008) + (CameraList.SelectedIndex + 1).ToString() + ResourceStrings.LookupString(-1065947992), finalImage, quality);
                 step = ResourceStrings.LookupString(-1065948306);
+                ms.SetLength(0);
                 finalImage.Save(ms, imageCodecInfo, encoderParameters);
                 lastJpegBytes = ms.ToArray();
                 step = ResourceStrings.LookupString(-1065948314);
@@ -630,7 +631,7 @@ public sealed partial class CameraCaptureForm : Form
             offsetX = 0;
             offsetY = 0;
         }
-        // The Graphics object is not disposed here. The result keeps the source DPI.
+        // The result keeps the source DPI.
         Bitmap result = new Bitmap(newWidth, newHeight);
         result.SetResolution(image.HorizontalResolution, image.VerticalResolution);
         Graphics graphics = Graphics.FromImage(result);
@@ -640,6 +641,7 @@ public sealed partial class CameraCaptureForm : Form
         graphics.RotateTransform(angle);
         graphics.TranslateTransform(0f - xRotation - (float)offsetX, 0f - yRotation - (float)offsetY);
         graphics.DrawImage(image, new PointF(offsetX, offsetY));
+        graphics.Dispose();
         return result;
     }
 
@@ -819,7 +821,9 @@ public sealed partial class CameraCaptureForm : Form
         {
             EncoderParameters param = new EncoderParameters(1);
             param.Param[0] = encoderParameter;
-            Image.FromStream(ms).Save(path, imageCodecInfo, param);
+            Image decoded = Image.FromStream(ms);
+            decoded.Save(path, imageCodecInfo, param);
+            decoded.Dispose();
         }
     }
 
@@ -852,7 +856,9 @@ public sealed partial class CameraCaptureForm : Form
     {
         Bitmap bitmap = new Bitmap(image);
         // Clone throws if region extends outside the image.
-        return bitmap.Clone(region, bitmap.PixelFormat);
+        Bitmap cropped = bitmap.Clone(region, bitmap.PixelFormat);
+        bitmap.Dispose();
+        return cropped;
     }
 
     private Image ResizeImage(Image imgPhoto, Size size)
