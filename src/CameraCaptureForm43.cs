@@ -210,6 +210,9 @@ public sealed partial class CameraCaptureForm : Form
 		{
 			graphics.DrawString(text, font, Brushes.White, x, num4, stringFormat);
 		}
+		graphics.Dispose();
+		font.Dispose();
+		stringFormat.Dispose();
 		return bitmap;
 	}
 
@@ -243,6 +246,12 @@ public sealed partial class CameraCaptureForm : Form
 		// Drawn with its top at row height, which places it behind the caption area computed by
 		// the caller.
 		graphics2.DrawImage(bitmap3, 0f, (float)height);
+		graphics2.Dispose();
+		graphics3.Dispose();
+		imageAttributes.Dispose();
+		bitmap.Dispose();
+		bitmap2.Dispose();
+		bitmap3.Dispose();
 		source = (Bitmap)image2;
 		return source;
 	}
@@ -259,8 +268,10 @@ public sealed partial class CameraCaptureForm : Form
 			Image image = Image.FromFile(this.FirstOverlayPath.Text);
 			if (this.FirstOverlayResize.Checked)
 			{
-				Size size = CameraCaptureForm.ComputeScaledSize(bitmap_0, (int)this.FirstOverlayScale.Value);
+				Size size = CameraCaptureForm.ComputeScaledSize(image, (int)this.FirstOverlayScale.Value);
+				Image loaded = image;
 				image = this.ResizeImage(image, size);
+				loaded.Dispose();
 			}
 			Image image2 = bitmap_0;
 			Graphics graphics = Graphics.FromImage(image2);
@@ -275,6 +286,11 @@ public sealed partial class CameraCaptureForm : Form
 			Rectangle destRect = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
 			graphics2.DrawImage(image, destRect, 0, 0, bitmap.Width, bitmap.Height, GraphicsUnit.Pixel, imageAttributes);
 			graphics.DrawImage(bitmap, (float)this.FirstOverlayX.Value, (float)this.FirstOverlayY.Value);
+			graphics.Dispose();
+			graphics2.Dispose();
+			imageAttributes.Dispose();
+			bitmap.Dispose();
+			image.Dispose();
 			bitmap_0 = (Bitmap)image2;
 		}
 		if (this.EnhanceCheckBox.Checked)
@@ -282,8 +298,10 @@ public sealed partial class CameraCaptureForm : Form
 			Image image3 = Image.FromFile(this.SecondOverlayPath.Text);
 			if (this.SecondOverlayResize.Checked)
 			{
-				Size size2 = CameraCaptureForm.ComputeScaledSize(bitmap_0, (int)this.SecondOverlayScale.Value);
+				Size size2 = CameraCaptureForm.ComputeScaledSize(image3, (int)this.SecondOverlayScale.Value);
+				Image loaded = image3;
 				image3 = this.ResizeImage(image3, size2);
+				loaded.Dispose();
 			}
 			Image image4 = bitmap_0;
 			Graphics graphics3 = Graphics.FromImage(image4);
@@ -297,6 +315,11 @@ public sealed partial class CameraCaptureForm : Form
 			graphics4.DrawImage(image3, destRect, 0, 0, bitmap2.Width, bitmap2.Height, GraphicsUnit.Pixel, imageAttributes2);
 			// The second and third overlays share one Y control; only their X positions differ.
 			graphics3.DrawImage(bitmap2, (float)this.SecondOverlayX.Value, (float)this.SharedOverlayY.Value);
+			graphics3.Dispose();
+			graphics4.Dispose();
+			imageAttributes2.Dispose();
+			bitmap2.Dispose();
+			image3.Dispose();
 			bitmap_0 = (Bitmap)image4;
 		}
 		if (this.FlipCheckBox.Checked)
@@ -304,8 +327,10 @@ public sealed partial class CameraCaptureForm : Form
 			Image image5 = Image.FromFile(this.ThirdOverlayPath.Text);
 			if (this.ThirdOverlayResize.Checked)
 			{
-				Size size3 = CameraCaptureForm.ComputeScaledSize(bitmap_0, (int)this.ThirdOverlayScale.Value);
+				Size size3 = CameraCaptureForm.ComputeScaledSize(image5, (int)this.ThirdOverlayScale.Value);
+				Image loaded = image5;
 				image5 = this.ResizeImage(image5, size3);
+				loaded.Dispose();
 			}
 			Image image6 = bitmap_0;
 			Graphics graphics5 = Graphics.FromImage(image6);
@@ -318,6 +343,11 @@ public sealed partial class CameraCaptureForm : Form
 			Rectangle destRect = new Rectangle(0, 0, bitmap3.Width, bitmap3.Height);
 			graphics6.DrawImage(image5, destRect, 0, 0, bitmap3.Width, bitmap3.Height, GraphicsUnit.Pixel, imageAttributes3);
 			graphics5.DrawImage(bitmap3, (float)this.ThirdOverlayX.Value, (float)this.SharedOverlayY.Value);
+			graphics5.Dispose();
+			graphics6.Dispose();
+			imageAttributes3.Dispose();
+			bitmap3.Dispose();
+			image5.Dispose();
 			bitmap_0 = (Bitmap)image6;
 		}
 		return bitmap_0;
