@@ -61,6 +61,7 @@ public class FormTests
     {
         using (Station station = new Station(Color.FromArgb(200, 120, 40)))
         {
+            station.Check("SaveJpegCheckBox");
             station.Capture();
             Assert.NotNull(station.Get<PictureBox>("PreviewBox").Image);
             Assert.Equal("-1065948298", station.Get<ToolStripStatusLabel>("StatusDetailLabel").Text);
@@ -70,6 +71,17 @@ public class FormTests
                 Near(200, picture.GetPixel(32, 24).R);
                 Near(40, picture.GetPixel(32, 24).B);
             }
+            // A camera holding two pictures misses one capture: the recovered attempt saves the
+            // older picture and the next attempt a new one, whose encoding replaces the first.
+            byte[][] encoded = { station.Get<byte[]>("lastJpegBytes"), station.Get<byte[]>("lastEncodedBytes") };
+            CRyeNET camera = station.Get<CRyeNET>("CameraController");
+            camera.Capture(0, false);
+            string pictures = Environment.GetEnvironmentVariable("WEBCAM_PICTURE");
+            Environment.SetEnvironmentVariable("WEBCAM_PICTURE", null);
+            camera.CommandDoneEvent += (command, e) => Environment.SetEnvironmentVariable("WEBCAM_PICTURE", pictures);
+            station.Capture();
+            Assert.Equal(encoded[0].Length, station.Get<byte[]>("lastJpegBytes").Length);
+            Assert.Equal(encoded[1].Length, station.Get<byte[]>("lastEncodedBytes").Length);
         }
     }
 
@@ -162,14 +174,17 @@ public class FormTests
         {
             string overlay = Path.Combine(station.Folder, "overlay.png");
             Picture(overlay, 10, 10, Color.Red);
-            station.Check("FirstOverlayCheck", "SharpenCheckBox");
+            station.Check("FirstOverlayCheck", "FirstOverlayResize", "SharpenCheckBox");
             station.Get<TextBox>("FirstOverlayPath").Text = overlay;
+            station.Number("FirstOverlayScale", 40);
             station.Number("FirstOverlayX", 20);
             station.Number("FirstOverlayY", 5);
             station.Capture();
             using (Bitmap picture = station.LastPicture)
             {
+                // Resized to 40 wide, the square overlay is 40 high as well.
                 Near(255, picture.GetPixel(25, 10).R, 40);
+                Near(255, picture.GetPixel(55, 40).R, 40);
                 Near(0, picture.GetPixel(5, 10).R, 40);
                 Assert.True(Enumerable.Range(0, 200 * 20).Count(i => picture.GetPixel(i % 200, 80 + i / 200).G > 100) > 20);
             }
