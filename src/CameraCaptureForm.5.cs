@@ -12,7 +12,8 @@ public sealed partial class CameraCaptureForm : Form
     /// </summary>
     private void Check_Internet()
     {
-        isConnected = InternetAttemptConnect(0) == 0 && InternetGetConnectedState(0, 0);
+        int flags;
+        isConnected = InternetAttemptConnect(0) == 0 && InternetGetConnectedState(out flags, 0);
     }
 
     /// <summary>

@@ -2949,5 +2949,5 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
     /// any other platform call overwrites it.
     /// </summary>
     [DllImport("wininet.dll", SetLastError = true)]
-    public static extern bool InternetGetConnectedState(long lpdwFlags, long dwReserved);
+    public static extern bool InternetGetConnectedState(out int lpdwFlags, int dwReserved);
 }

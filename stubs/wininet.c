@@ -8,6 +8,7 @@
 #include <sys/socket.h>
 
 #define ERROR_NOT_CONNECTED 2250
+#define INTERNET_CONNECTION_LAN 2
 
 static int online(void)
 {
@@ -29,7 +30,9 @@ int InternetAttemptConnect(uint32_t reserved)
     return online() ? 0 : ERROR_NOT_CONNECTED;
 }
 
-int InternetGetConnectedState(int64_t flags, int64_t reserved)
+/* Sets the connection kind in *flags: a LAN connection when online, none otherwise. */
+int InternetGetConnectedState(uint32_t *flags, uint32_t reserved)
 {
-    return online();
+    *flags = online() ? INTERNET_CONNECTION_LAN : 0;
+    return *flags != 0;
 }
