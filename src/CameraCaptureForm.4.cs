@@ -95,7 +95,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 			wSpeed = ""; 
 			helper = "";
 
-			string fileName_Loc = string.Format(@"http://sensors.example/api.php?APIKEY=<SENSOR_API_KEY>&Operation=get&NodeID={0}", this.urlBox.Text);
+			string fileName_Loc = string.Format(@"http://sensors.example/api.php?APIKEY=<SENSOR_API_KEY>&Operation=get&NodeID={0}", Uri.EscapeDataString(this.urlBox.Text));
 
 			Chilkat.Http http = new Chilkat.Http();
 			bool success = http.UnlockComponent("<CHILKAT_HTTP_UNLOCK_CODE>");
@@ -144,10 +144,10 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 				//Get Temp Source code data
 				if (ContrastCheckBox.Checked == true)
 				{
-					// If "C2" is absent, IndexOf returns -1 and the next IndexOf with a start of
-					// -1 throws, which lands in the outer catch and clears the cache.
+					// If "C2" is absent, IndexOf returns -1, the next search starts at 0 and the
+					// check below skips the value.
 					startIndex = websiteData_Loc.IndexOf("C2");
-					startIndex2 = websiteData_Loc.IndexOf("V_TEMP", startIndex );
+					startIndex2 = websiteData_Loc.IndexOf("V_TEMP", Math.Max(startIndex, 0));
 
 					if (startIndex > 0 && startIndex2 > 0)
 					{
@@ -168,11 +168,11 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 				if (SecondImageCheck.Checked == true)
 				{
 					startIndex = websiteData_Loc.IndexOf("ax15");
-					startIndex2 = websiteData_Loc.IndexOf("V_TEMP", startIndex );
+					startIndex2 = websiteData_Loc.IndexOf("V_TEMP", Math.Max(startIndex, 0));
 					
 					// Wind text runs from 31 characters past the marker up to the next "H1"; if
 					// "H1" comes sooner, the negative length throws into the catch below.
-					endIndex = websiteData_Loc.IndexOf("H1", startIndex2);
+					endIndex = websiteData_Loc.IndexOf("H1", Math.Max(startIndex2, 0));
 
 					if (startIndex > 0 && startIndex2 > 0)
 					{
@@ -183,8 +183,8 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
                     result += " " + wind; 
 
 					startIndex = websiteData_Loc.IndexOf("ax3");
-					startIndex2 = websiteData_Loc.IndexOf("V_TEMP",startIndex );
-					endIndex = websiteData_Loc.IndexOf("H1", startIndex2);
+					startIndex2 = websiteData_Loc.IndexOf("V_TEMP", Math.Max(startIndex, 0));
+					endIndex = websiteData_Loc.IndexOf("H1", Math.Max(startIndex2, 0));
 
 					if (startIndex > 0 && startIndex2 > 0)
 					{
@@ -201,7 +201,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 				if (GammaCheckBox.Checked == true)
 				{
 					startIndex = websiteData_Loc.IndexOf("Next24Hrs");
-					startIndex2 = websiteData_Loc.IndexOf("V_TEMP", startIndex );
+					startIndex2 = websiteData_Loc.IndexOf("V_TEMP", Math.Max(startIndex, 0));
 
 					if (startIndex > 0 && startIndex2 > 0)
 					{
@@ -216,8 +216,8 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 
 				}
 
-				// Substitution runs after the cache is written only in the FTP path; here it runs
-				// before, so the cached text already has the user's overlay text swapped in.
+				// Substitution runs before the cache is written, so the cached text already has the
+				// user's overlay text swapped in.
 				if (replaceCheckBox.Checked == true)
 				{
 					if (result.Contains("C2"))
@@ -269,14 +269,14 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 						result = result.Replace("mss", " " + templateValueBox8.Text + " ");
 					}
 					
-					if (result.Contains("ms"))
-					{
-						result = result.Replace("ms", " " + templateValueBox7.Text + " ");
-					}
-					
 					if (result.Contains("mms"))
 					{
 						result = result.Replace("mms", " " + templateValueBox6.Text + " ");
+					}
+					
+					if (result.Contains("ms"))
+					{
+						result = result.Replace("ms", " " + templateValueBox7.Text + " ");
 					}
 					
 					if (result.Contains("ss"))
@@ -289,6 +289,11 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 						result = result.Replace("s", " " + templateValueBox4.Text + " ");
 					}
 					
+					
+					if (result.Contains("mth"))
+					{
+						result = result.Replace("mth", " " + templateValueBox21.Text + " ");
+					}
 					
 					if (result.Contains("m"))
 					{
@@ -303,11 +308,6 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 					if (result.Contains("d"))
 					{
 						result = result.Replace("d", " " + templateValueBox1.Text + " ");
-					}
-					
-					if (result.Contains("mth"))
-					{
-						result = result.Replace("mth", " " + templateValueBox21.Text + " ");
 					}
 					
 					if (result.Contains("Y"))
@@ -515,7 +515,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 
 			//Get start code data
 			startIndex = websiteData.IndexOf("HtmlCode2>");
-			endIndex = websiteData.IndexOf("<", startIndex);
+			endIndex = websiteData.IndexOf("<", Math.Max(startIndex, 0));
 
 			if (startIndex == -1 || endIndex == -1)
 			{
@@ -581,24 +581,6 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 				return result;
 			}
 
-            if (fg == true)
-			{
-				// The foreground path shows the whole raw file, not the parsed result.
-				MessageBox.Show(websiteData);
-				cachedResult = result;
-				cacheTime = DateTime.Now.AddMinutes(-61);
-			}
-			else
-			{
-				cachedResult = result;
-				cacheTime = DateTime.Now;
-			}
-        	
-			ftp
-			.Disconnect();
-
-			// Substitution happens after caching here, so the cache holds the unsubstituted text
-			// and a cached return skips substitution entirely.
 			if (replaceCheckBox.Checked == true)
 			{
 				if (result.Contains("C2"))
@@ -650,14 +632,14 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 					result = result.Replace("mss", " " + templateValueBox8.Text + " ");
 				}
 					
-				if (result.Contains("ms"))
-				{
-					result = result.Replace("ms", " " + templateValueBox7.Text + " ");
-				}
-					
 				if (result.Contains("mms"))
 				{
 					result = result.Replace("mms", " " + templateValueBox6.Text + " ");
+				}
+					
+				if (result.Contains("ms"))
+				{
+					result = result.Replace("ms", " " + templateValueBox7.Text + " ");
 				}
 					
 				if (result.Contains("ss"))
@@ -670,6 +652,11 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 					result = result.Replace("s", " " + templateValueBox4.Text + " ");
 				}
 					
+					
+				if (result.Contains("mth"))
+				{
+					result = result.Replace("mth", " " + templateValueBox21.Text + " ");
+				}
 					
 				if (result.Contains("m"))
 				{
@@ -684,11 +671,6 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 				if (result.Contains("d"))
 				{
 					result = result.Replace("d", " " + templateValueBox1.Text + " ");
-				}
-					
-				if (result.Contains("mth"))
-				{
-					result = result.Replace("mth", " " + templateValueBox21.Text + " ");
 				}
 					
 				if (result.Contains("Y"))
@@ -722,10 +704,26 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 				}
 			}
 
+            if (fg == true)
+			{
+				MessageBox.Show(result);
+				cachedResult = result;
+				cacheTime = DateTime.Now.AddMinutes(-61);
+			}
+			else
+			{
+				cachedResult = result;
+				cacheTime = DateTime.Now;
+			}
+        	
+			ftp
+			.Disconnect();
+
 
 	}
 		catch
 		{
+			ftp.Disconnect();
 
 			if (fg == true)
 			{
