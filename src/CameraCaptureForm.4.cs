@@ -785,6 +785,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 			newImageFirstStep = subtract.Apply(firstCloneGrayscale);
 			
 			dilatationImage = ft.Apply(newImageFirstStep);
+			Bitmap thresholdImage = dilatationImage;
 			dilatationImage = filterDilatation.Apply(dilatationImage);
 
 			newImageSecondStep = filterInvert.Apply(dilatationImage);
@@ -803,6 +804,15 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 			add = new AForge.Imaging.Filters.Add(carTrunk);
 			
 			b = add.Apply(mask);
+			backImageMedian.Dispose();
+			secondCloneGrayscale.Dispose();
+			firstCloneGrayscale.Dispose();
+			newImageFirstStep.Dispose();
+			thresholdImage.Dispose();
+			dilatationImage.Dispose();
+			newImageSecondStep.Dispose();
+			carTrunk.Dispose();
+			mask.Dispose();
 		}
 		
 
@@ -968,6 +978,8 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 
 	  
 		gh.DrawImage(Image, new Rectangle(0, 0, Image.Width, Image.Height), 0, 0, Image.Width, Image.Height, GraphicsUnit.Pixel, att);
+		gh.Dispose();
+		att.Dispose();
 
 		return Image;
 
@@ -1084,6 +1096,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 		}
 		Image.UnlockBits(BmpData1);
 		copy.UnlockBits(BmpData2);
+		copy.Dispose();
 
 		return Image;
 	}
