@@ -214,7 +214,7 @@ public sealed partial class CameraCaptureForm : Form
         OpenHelpPage();
     }
 
-    private void ReloadButton_Click(object sender, EventArgs e)
+    private void TestShotButton_Click(object sender, EventArgs e)
     {
         ShowWelcomeAndApplyView();
     }

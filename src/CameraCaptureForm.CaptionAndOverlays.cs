@@ -22,7 +22,7 @@ public sealed partial class CameraCaptureForm : Form
 		float num2 = Convert.ToSingle(this.FontSizeBox.Text);
 		string text3 = string.Empty;
 		string text4 = string.Empty;
-		if (this.SharpenCheckBox.Checked)
+		if (this.PrefixDateCheckBox.Checked)
 		{
 			text2 = this.PrefixBox.Text;
 			text4 = ResourceStrings.LookupString(-1065948418);
@@ -49,14 +49,14 @@ public sealed partial class CameraCaptureForm : Form
 		{
 			this.StatusLabel2.Text = ResourceStrings.LookupString(-1065948426);
 		}
-		if (this.EdgeFilterCheckBox.Checked || this.SmoothCheckBox.Checked)
+		if (this.SecondaryReadingsCheckBox.Checked || this.PrimaryReadingsCheckBox.Checked)
 		{
-			if (this.SmoothCheckBox.Checked)
+			if (this.PrimaryReadingsCheckBox.Checked)
 			{
 				// When both boxes are checked, the primary readings win.
 				array = this.ReadPrimaryReadings();
 			}
-			else if (this.EdgeFilterCheckBox.Checked)
+			else if (this.SecondaryReadingsCheckBox.Checked)
 			{
 				array = this.ReadSecondaryReadings();
 			}
@@ -114,7 +114,7 @@ public sealed partial class CameraCaptureForm : Form
 				text = text2 + ResourceStrings.LookupString(-1065948454) + text3 + ResourceStrings.LookupString(-1065948485);
 			}
 		}
-		else if (this.DenoiseCheckBox.Checked)
+		else if (this.FtpWeatherCheckBox.Checked)
 		{
 			text = string.Concat(new string[]
 			{
@@ -126,7 +126,7 @@ public sealed partial class CameraCaptureForm : Form
 			});
 			num += 1f;
 		}
-		else if (this.ContrastCheckBox.Checked || this.SecondImageCheck.Checked || this.GammaCheckBox.Checked)
+		else if (this.WebTemperatureCheckBox.Checked || this.WebWindCheckBox.Checked || this.WebForecastCheckBox.Checked)
 		{
 			text = string.Concat(new string[]
 			{
@@ -138,7 +138,7 @@ public sealed partial class CameraCaptureForm : Form
 			});
 			num += 1f;
 		}
-		else if (this.HistogramCheckBox.Checked || this.ColorBoostCheckBox.Checked || this.InvertCheckBox.Checked)
+		else if (this.ReportTemperatureCheckBox.Checked || this.WeatherReportCheckBox.Checked || this.ReportRainCheckBox.Checked)
 		{
 			text = string.Concat(new string[]
 			{
@@ -150,7 +150,7 @@ public sealed partial class CameraCaptureForm : Form
 			});
 			num += 1f;
 		}
-		else if (this.SharpenCheckBox.Checked)
+		else if (this.PrefixDateCheckBox.Checked)
 		{
 			text = text2 + ResourceStrings.LookupString(-1065948532) + text3;
 		}
@@ -159,7 +159,7 @@ public sealed partial class CameraCaptureForm : Form
 			string text5 = File.ReadAllText(this.IncludeFilePath.Text);
 			// With no other caption source checked, the file's text replaces the caption entirely
 			// rather than being appended.
-			if (this.SharpenCheckBox.Checked || this.ContrastCheckBox.Checked || this.SecondImageCheck.Checked || this.GammaCheckBox.Checked || this.HistogramCheckBox.Checked || this.ColorBoostCheckBox.Checked || this.InvertCheckBox.Checked || this.EdgeFilterCheckBox.Checked || this.SmoothCheckBox.Checked || this.DenoiseCheckBox.Checked)
+			if (this.PrefixDateCheckBox.Checked || this.WebTemperatureCheckBox.Checked || this.WebWindCheckBox.Checked || this.WebForecastCheckBox.Checked || this.ReportTemperatureCheckBox.Checked || this.WeatherReportCheckBox.Checked || this.ReportRainCheckBox.Checked || this.SecondaryReadingsCheckBox.Checked || this.PrimaryReadingsCheckBox.Checked || this.FtpWeatherCheckBox.Checked)
 			{
 				text = text + ResourceStrings.LookupString(-1065948418) + text5;
 			}
@@ -180,7 +180,7 @@ public sealed partial class CameraCaptureForm : Form
 		// band covers the text plus a margin. With a line height of 20 px, 2 lines and an 800 px
 		// image: 800 - 20 * 2.2 = 756.
 		int num3 = (int)((float)size.Height - font.GetHeight((float)bitmap.VerticalResolution) * (num + 0.2));
-		if (this.ResizeCheck.Checked)
+		if (this.CaptionBandCheckBox.Checked)
 		{
 			// The band is drawn before the text so the text lands on top of it.
 			bitmap = this.DrawTiledWatermark(bitmap, num3);
@@ -238,7 +238,7 @@ public sealed partial class CameraCaptureForm : Form
 		System.Drawing.Imaging.ColorMatrix colorMatrix = new System.Drawing.Imaging.ColorMatrix();
 		// The opacity control acts as transparency: alpha = 1 - value. A value of 0.25 gives a
 		// band at 75 % strength; 1 makes it invisible.
-		colorMatrix.Matrix33 = 1f - Convert.ToSingle(this.WatermarkOpacity.Value);
+		colorMatrix.Matrix33 = 1f - Convert.ToSingle(this.CaptionBandOpacity.Value);
 		System.Drawing.Imaging.ImageAttributes imageAttributes = new System.Drawing.Imaging.ImageAttributes();
 		imageAttributes.SetColorMatrix(colorMatrix, System.Drawing.Imaging.ColorMatrixFlag.Default, System.Drawing.Imaging.ColorAdjustType.Bitmap);
 		Rectangle destRect = new Rectangle(0, 0, bitmap3.Width, bitmap3.Height);
@@ -293,7 +293,7 @@ public sealed partial class CameraCaptureForm : Form
 			image.Dispose();
 			bitmap_0 = (Bitmap)image2;
 		}
-		if (this.EnhanceCheckBox.Checked)
+		if (this.SecondOverlayCheck.Checked)
 		{
 			Image image3 = Image.FromFile(this.SecondOverlayPath.Text);
 			if (this.SecondOverlayResize.Checked)
@@ -322,7 +322,7 @@ public sealed partial class CameraCaptureForm : Form
 			image3.Dispose();
 			bitmap_0 = (Bitmap)image4;
 		}
-		if (this.FlipCheckBox.Checked)
+		if (this.ThirdOverlayCheck.Checked)
 		{
 			Image image5 = Image.FromFile(this.ThirdOverlayPath.Text);
 			if (this.ThirdOverlayResize.Checked)
@@ -407,15 +407,15 @@ public sealed partial class CameraCaptureForm : Form
 			int interval;
 			// Three radio buttons all map to a five-minute interval. Anything unchecked falls
 			// through to 60.
-			if (this.FiveMinuteRadioOne.Checked)
+			if (this.ZeroMinuteRadio.Checked)
 			{
 				interval = 5;
 			}
-			else if (this.FiveMinuteRadioTwo.Checked)
+			else if (this.OneMinuteRadio.Checked)
 			{
 				interval = 5;
 			}
-			else if (this.FiveMinuteRadioThree.Checked)
+			else if (this.FiveMinuteRadio.Checked)
 			{
 				interval = 5;
 			}
@@ -513,7 +513,7 @@ public sealed partial class CameraCaptureForm : Form
 				while (num < 20);
 				report += ResourceStrings.LookupString(-1065948418);
 			}
-			if (this.HistogramCheckBox.Checked)
+			if (this.ReportTemperatureCheckBox.Checked)
 			{
 				if (this.MetricCheck.Checked)
 				{
@@ -698,7 +698,7 @@ public sealed partial class CameraCaptureForm : Form
 				// the whole report is replaced by a fixed text.
 				DateTime dateTime = Convert.ToDateTime(childContent2).AddHours(10.0);
 				int num7 = DateTime.Compare(now, dateTime);
-				if (this.InvertCheckBox.Checked)
+				if (this.ReportRainCheckBox.Checked)
 				{
 					if (this.MetricCheck.Checked)
 					{

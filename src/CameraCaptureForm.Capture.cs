@@ -192,7 +192,7 @@ public sealed partial class CameraCaptureForm : Form
                 }
                 step = ResourceStrings.LookupString(-1065947726);
                 LiveViewCheckBox.Checked = true;
-                if (ImageSetCheckBox.Checked)
+                if (StackFramesCheckBox.Checked)
                 {
                     if (accepted)
                     {
@@ -209,7 +209,7 @@ public sealed partial class CameraCaptureForm : Form
                             Bitmap differenceMask;
                             // When a reference image is enabled, the stored frame is the
                             // difference-highlighted image rather than the raw capture.
-                            FrameBuffer[FrameCount] = ImageTools.ExtractEdgesWithThreshold(BytesToBitmap(pictureData), ReferenceImage, (int)OverlayScaleBox.Value, out differenceMask);
+                            FrameBuffer[FrameCount] = ImageTools.ExtractEdgesWithThreshold(BytesToBitmap(pictureData), ReferenceImage, (int)MaskThresholdBox.Value, out differenceMask);
                         }
                         else
                         {
@@ -259,10 +259,10 @@ public sealed partial class CameraCaptureForm : Form
                 {
                 }
                 step = ResourceStrings.LookupString(-1065948131);
-                // This is hysteresis. At or below OverexposureLimit (with auto exposure on), the
-                // code switches to the long manual exposure. Above UnderexposureLimit, it switches
+                // This is hysteresis. At or below LongExposureLimitBox (with auto exposure on), the
+                // code switches to the long manual exposure. Above ProgramModeLimitBox, it switches
                 // back to the other mode. Between the two limits, nothing changes.
-                if (brightness <= Convert.ToDouble(OverexposureLimitBox.Value) && AutoExposureCheckBox.Checked)
+                if (brightness <= Convert.ToDouble(LongExposureLimitBox.Value) && AutoExposureCheckBox.Checked)
                 {
                     Running = true;
                     ryeExposureProperty.program_mode = (RYE_EXPOSURE_MODE)Enum.Parse(typeof(RYE_EXPOSURE_MODE), ResourceStrings.LookupString(-1065947889));
@@ -280,7 +280,7 @@ public sealed partial class CameraCaptureForm : Form
                         ApplyCameraSettings();
                     }
                 }
-                else if (brightness > Convert.ToDouble(UnderexposureLimitBox.Value))
+                else if (brightness > Convert.ToDouble(ProgramModeLimitBox.Value))
                 {
                     Running = false;
                     ryeExposureProperty.program_mode = (RYE_EXPOSURE_MODE)Enum.Parse(typeof(RYE_EXPOSURE_MODE), ResourceStrings.LookupString(-1065947807));
@@ -370,15 +370,15 @@ public sealed partial class CameraCaptureForm : Form
                     isWide = true;
                 }
                 step = ResourceStrings.LookupString(-1065947907);
-                // ZoomFactorBox holds an angle in degrees. The image is rotated with autoSize and
+                // ZoomAngleBox holds an angle in degrees. The image is rotated with autoSize and
                 // then cropped back around its centre so the blank corners are removed.
-                if (ZoomEnabledCheckBox.Checked && (double)ZoomFactorBox.Value != 0.0)
+                if (ZoomEnabledCheckBox.Checked && (double)ZoomAngleBox.Value != 0.0)
                 {
                     double cropWidth = 0.0;
                     double cropHeight = 0.0;
                     Rectangle zoomArea = default(Rectangle);
                     double aspect = (double)image.Width / (double)image.Height;
-                    double angle = (double)ZoomFactorBox.Value;
+                    double angle = (double)ZoomAngleBox.Value;
                     image = RotateImageCentered(image, (float)angle, true);
                     double centerY = image.Height / 2.0;
                     double centerX = image.Width / 2.0;
@@ -422,14 +422,14 @@ public sealed partial class CameraCaptureForm : Form
                         image.RotateFlip(RotateFlipType.Rotate180FlipNone);
                     }
                 }
-                if (FirstOverlayCheck.Checked || EnhanceCheckBox.Checked || FlipCheckBox.Checked)
+                if (FirstOverlayCheck.Checked || SecondOverlayCheck.Checked || ThirdOverlayCheck.Checked)
                 {
                     image = DrawOverlays(image);
                 }
                 step = ResourceStrings.LookupString(-1065947955);
                 // Several flags trigger the caption step. If DrawCaption throws, the image goes
                 // forward without a caption instead of aborting the save.
-                if (SharpenCheckBox.Checked || IncludeFileCheck.Checked || EdgeFilterCheckBox.Checked || SmoothCheckBox.Checked || ContrastCheckBox.Checked || SecondImageCheck.Checked || GammaCheckBox.Checked || HistogramCheckBox.Checked || ColorBoostCheckBox.Checked || InvertCheckBox.Checked || EdgeFilterCheckBox.Checked || SmoothCheckBox.Checked || DenoiseCheckBox.Checked)
+                if (PrefixDateCheckBox.Checked || IncludeFileCheck.Checked || SecondaryReadingsCheckBox.Checked || PrimaryReadingsCheckBox.Checked || WebTemperatureCheckBox.Checked || WebWindCheckBox.Checked || WebForecastCheckBox.Checked || ReportTemperatureCheckBox.Checked || WeatherReportCheckBox.Checked || ReportRainCheckBox.Checked || SecondaryReadingsCheckBox.Checked || PrimaryReadingsCheckBox.Checked || FtpWeatherCheckBox.Checked)
                 {
                     try
                     {
@@ -488,7 +488,7 @@ public sealed partial class CameraCaptureForm : Form
                 finalImage.Save(ms, imageCodecInfo, encoderParameters);
                 lastJpegBytes = ms.ToArray();
                 step = ResourceStrings.LookupString(-1065948314);
-                if (AutoSaveCheckBox.Checked)
+                if (ShowPreviewCheckBox.Checked)
                 {
                     image = (Bitmap)ResizeImage(finalImage, previewSize);
                     PreviewBox.Image = image;
@@ -672,7 +672,7 @@ public sealed partial class CameraCaptureForm : Form
             break;
         }
         ApplyCameraSettings();
-        ReloadButton.Enabled = false;
+        TestShotButton.Enabled = false;
         string path = OutputFolderTextBox.Text;
         char[] trimChars = new char[2] { '\\', '/' };
         string path2 = path.TrimEnd(trimChars);
@@ -769,7 +769,7 @@ public sealed partial class CameraCaptureForm : Form
         finally
         {
             PreviewBox.Refresh();
-            ReloadButton.Enabled = true;
+            TestShotButton.Enabled = true;
         }
     }
 

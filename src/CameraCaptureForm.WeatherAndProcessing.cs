@@ -34,19 +34,19 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 		// A foreground call (fg true) always skips the cache and fetches fresh text.
 		if (!fg)
 		{
-			if (FiveMinuteRadioOne.Checked)
+			if (ZeroMinuteRadio.Checked)
 			{
 				allowedMinutes = 0;
 			}
 			else
 			{
-				if (FiveMinuteRadioTwo.Checked)
+				if (OneMinuteRadio.Checked)
 				{
 					allowedMinutes = 1;
 				}
 				else
 				{
-					if (FiveMinuteRadioThree.Checked)
+					if (FiveMinuteRadio.Checked)
 					{
 						allowedMinutes = 5;
 					}
@@ -95,7 +95,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 			wSpeed = ""; 
 			helper = "";
 
-			string fileName_Loc = string.Format(@"http://sensors.example/api.php?APIKEY=<SENSOR_API_KEY>&Operation=get&NodeID={0}", Uri.EscapeDataString(this.urlBox.Text));
+			string fileName_Loc = string.Format(@"http://sensors.example/api.php?APIKEY=<SENSOR_API_KEY>&Operation=get&NodeID={0}", Uri.EscapeDataString(this.SensorNodeIdBox.Text));
 
 			Chilkat.Http http = new Chilkat.Http();
 			bool success = http.UnlockComponent("<CHILKAT_HTTP_UNLOCK_CODE>");
@@ -142,7 +142,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
     
   
 				//Get Temp Source code data
-				if (ContrastCheckBox.Checked == true)
+				if (WebTemperatureCheckBox.Checked == true)
 				{
 					// If "C2" is absent, IndexOf returns -1, the next search starts at 0 and the
 					// check below skips the value.
@@ -165,7 +165,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 				
 			
 				//Get Wind Direction Source code data
-				if (SecondImageCheck.Checked == true)
+				if (WebWindCheckBox.Checked == true)
 				{
 					startIndex = websiteData_Loc.IndexOf("ax15");
 					startIndex2 = websiteData_Loc.IndexOf("V_TEMP", Math.Max(startIndex, 0));
@@ -198,7 +198,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 				}
 				
 				//Get Next Weather Source code data
-				if (GammaCheckBox.Checked == true)
+				if (WebForecastCheckBox.Checked == true)
 				{
 					startIndex = websiteData_Loc.IndexOf("Next24Hrs");
 					startIndex2 = websiteData_Loc.IndexOf("V_TEMP", Math.Max(startIndex, 0));
@@ -403,19 +403,19 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 
 		if (!fg)
 		{
-			if (FiveMinuteRadioOne.Checked)
+			if (ZeroMinuteRadio.Checked)
 			{
 				allowedMinutes = 0;
 			}
 			else
 			{
-				if (FiveMinuteRadioTwo.Checked)
+				if (OneMinuteRadio.Checked)
 				{
 					allowedMinutes = 1;
 				}
 				else
 				{
-					if (FiveMinuteRadioThree.Checked)
+					if (FiveMinuteRadio.Checked)
 					{
 						allowedMinutes = 5;
 					}
@@ -771,7 +771,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 		{
 			median = new AForge.Imaging.Filters.Median();
 			filterGrayscale = new AForge.Imaging.Filters.Grayscale(0.2125, 0.7154, 0.0721);
-			ft = new AForge.Imaging.Filters.Threshold((int) OverlayScaleBox.Value);
+			ft = new AForge.Imaging.Filters.Threshold((int) MaskThresholdBox.Value);
 			filterInvert = new AForge.Imaging.Filters.Invert();
 			add = new AForge.Imaging.Filters.Add();
 			filterDilatation = new AForge.Imaging.Filters.Dilatation3x3();
@@ -892,7 +892,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 	float brightnessAmount;
 	// A value of 0 gives 1, which is the identity for the sepia matrix; negative values move
 	// toward the grey weights.
-	brightnessAmount = (float) ( (255 + tintTrackBar.Value) / 255.0f);
+	brightnessAmount = (float) ( (255 + saturationTrackBar.Value) / 255.0f);
 
 	b = ApplySepiaMatrix(b, brightnessAmount);
 
@@ -900,7 +900,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 	float greySaturationAmount;
 	// The offset row adds 0.03*value to R, G and B equally on the 0..1 scale, lightening or
 	// darkening uniformly.
-	greySaturationAmount = (float) (0.03 * softenTrackBar.Value);
+	greySaturationAmount = (float) (0.03 * lightnessTrackBar.Value);
 	
 	b = ApplyTintMatrix(b, greySaturationAmount);
 

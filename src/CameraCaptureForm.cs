@@ -41,8 +41,8 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
     private TabControl tabControl1;
     private TabPage tabPage1;
     private Button ResetButton;
-    private Button ReloadButton;
-    private CheckBox AutoSaveCheckBox;
+    private Button TestShotButton;
+    private CheckBox ShowPreviewCheckBox;
     private Button button5;
     private GroupBox groupBox3;
     private Label label4;
@@ -64,10 +64,10 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
     private TextBox FirstOverlayPath;
     private Button button7;
     private Label label14;
-    private CheckBox ColorBoostCheckBox;
+    private CheckBox WeatherReportCheckBox;
     private TextBox FirstValueBox;
     private Button button8;
-    private CheckBox ContrastCheckBox;
+    private CheckBox WebTemperatureCheckBox;
     private Label label15;
     private TextBox FontNameBox;
     private GroupBox groupBox5;
@@ -220,7 +220,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
     private NumericUpDown FirstOverlayX;
     private NumericUpDown FirstOverlayY;
     private NumericUpDown FrameCountBox;
-    private CheckBox DenoiseCheckBox;
+    private CheckBox FtpWeatherCheckBox;
     private Label label53;
     private Label label54;
     private Label label55;
@@ -228,13 +228,13 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
     private Panel panel2;
     private Panel panel3;
     private Panel panel4;
-    private CheckBox EdgeFilterCheckBox;
+    private CheckBox SecondaryReadingsCheckBox;
     private Label label57;
     private LinkLabel linkLabel1;
     private Label label58;
     private Button button14;
     private TextBox SecondOverlayPath;
-    private CheckBox EnhanceCheckBox;
+    private CheckBox SecondOverlayCheck;
     private GroupBox groupBox14;
     private Label label59;
     private Button button15;
@@ -269,10 +269,10 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
     private Label label72;
     private Label label73;
     private Label label74;
-    private NumericUpDown OverexposureLimitBox;
-    private NumericUpDown OverlayScaleBox;
+    private NumericUpDown LongExposureLimitBox;
+    private NumericUpDown MaskThresholdBox;
     private Label label75;
-    private TrackBar tintTrackBar;
+    private TrackBar saturationTrackBar;
     private GroupBox groupBox16;
     private Label label76;
     private Label label77;
@@ -283,7 +283,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
     private TextBox degreeSuffixBox;
     private TextBox degreeSymbolBox;
     private TextBox remoteFileBox;
-    private TextBox urlBox;
+    private TextBox SensorNodeIdBox;
     private TextBox templateValueBox1;
     private Button button17;
     private Button button18;
@@ -295,8 +295,8 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
     private NumericUpDown RepeatCountUpDown;
     private Label label83;
     private NumericUpDown ResolutionHeightBox;
-    private CheckBox FlipCheckBox;
-    private CheckBox GammaCheckBox;
+    private CheckBox ThirdOverlayCheck;
+    private CheckBox WebForecastCheckBox;
     private Button button20;
     private RadioButton ModeThresholdRadio;
     private RadioButton BlackRadio;
@@ -308,14 +308,14 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
     private StatusStrip StatusBar;
     private ToolStripStatusLabel LeftStatusLabel;
     private GroupBox groupBox20;
-    private RadioButton FiveMinuteRadioOne;
-    private RadioButton FiveMinuteRadioTwo;
-    private RadioButton FiveMinuteRadioThree;
+    private RadioButton ZeroMinuteRadio;
+    private RadioButton OneMinuteRadio;
+    private RadioButton FiveMinuteRadio;
     private RadioButton TenMinuteRadio;
     private ToolStripStatusLabel ExposureInfoLabel;
     private System.Windows.Forms.Timer timer4;
     private TabPage tabPage4;
-    private CheckBox HistogramCheckBox;
+    private CheckBox ReportTemperatureCheckBox;
     private Label label85;
     private Label label86;
     private NumericUpDown ResolutionWidthBox;
@@ -323,7 +323,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
     private Label label87;
     private Button button21;
     private GroupBox groupBox21;
-    private CheckBox ImageSetCheckBox;
+    private CheckBox StackFramesCheckBox;
     private Button button22;
     private Label label88;
     private TextBox templateValueBox3;
@@ -344,7 +344,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
     private Label label98;
     private CheckedListBox checkedListBox1;
     private CheckBox IncludeFileCheck;
-    private CheckBox InvertCheckBox;
+    private CheckBox ReportRainCheckBox;
     private TextBox templateValueBox6;
     private GroupBox groupBox23;
     private RadioButton radioButton13;
@@ -397,7 +397,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
     /// </summary>
     private BackgroundWorker backgroundWorker2;
     private CheckBox ReferenceImageCheckBox;
-    private CheckBox ResizeCheck;
+    private CheckBox CaptionBandCheckBox;
     private RadioButton radioButton19;
     private Label label108;
     private DateTimePicker dateTimePicker2;
@@ -421,14 +421,14 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
     private Label label115;
     private NumericUpDown ThresholdBox;
     private Label label116;
-    private NumericUpDown UnderexposureLimitBox;
+    private NumericUpDown ProgramModeLimitBox;
     private CheckBox SaveTimestampedCheckBox;
     private Button button26;
     private BackgroundWorker backgroundWorker3;
     private BackgroundWorker backgroundWorker4;
     private Label label117;
     private TextBox templateValueBox13;
-    private CheckBox SecondImageCheck;
+    private CheckBox WebWindCheckBox;
     private BackgroundWorker backgroundWorker5;
     private BackgroundWorker backgroundWorker6;
     private Label label118;
@@ -456,10 +456,10 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
     private BackgroundWorker backgroundWorker9;
     private BackgroundWorker backgroundWorker10;
     private CheckBox SecondaryTempCheck;
-    private CheckBox SharpenCheckBox;
-    private CheckBox SmoothCheckBox;
+    private CheckBox PrefixDateCheckBox;
+    private CheckBox PrimaryReadingsCheckBox;
     private Label label124;
-    private NumericUpDown WatermarkOpacity;
+    private NumericUpDown CaptionBandOpacity;
     private Label label125;
     private GroupBox groupBox30;
     private Button button29;
@@ -473,7 +473,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
     private CheckBox ZoomEnabledCheckBox;
     private CheckBox maskCheckBox;
     private CheckBox replaceCheckBox;
-    private NumericUpDown ZoomFactorBox;
+    private NumericUpDown ZoomAngleBox;
     private Label label127;
     private Label label128;
     private Label label129;
@@ -548,7 +548,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
     private CheckBox checkBox60;
     private TextBox SensorPortBox;
     private Button button32;
-    private TrackBar softenTrackBar;
+    private TrackBar lightnessTrackBar;
     private Label label147;
     private Label label148;
     private Label label149;
@@ -800,7 +800,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.StartButton = new System.Windows.Forms.Button();
         this.PauseButton = new System.Windows.Forms.Button();
         this.ResetButton = new System.Windows.Forms.Button();
-        this.ReloadButton = new System.Windows.Forms.Button();
+        this.TestShotButton = new System.Windows.Forms.Button();
         this.StatusLabel = new System.Windows.Forms.Label();
         this.cameraGroup = new System.Windows.Forms.GroupBox();
         this.label3 = new System.Windows.Forms.Label();
@@ -823,18 +823,18 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.AutoExposureCheckBox = new System.Windows.Forms.CheckBox();
         this.SyncExposureCheckBox = new System.Windows.Forms.CheckBox();
         this.label9 = new System.Windows.Forms.Label();
-        this.OverexposureLimitBox = new System.Windows.Forms.NumericUpDown();
+        this.LongExposureLimitBox = new System.Windows.Forms.NumericUpDown();
         this.label10 = new System.Windows.Forms.Label();
-        this.UnderexposureLimitBox = new System.Windows.Forms.NumericUpDown();
+        this.ProgramModeLimitBox = new System.Windows.Forms.NumericUpDown();
         this.label11 = new System.Windows.Forms.Label();
         this.ShutterSecondsBox = new System.Windows.Forms.NumericUpDown();
-        this.ImageSetCheckBox = new System.Windows.Forms.CheckBox();
+        this.StackFramesCheckBox = new System.Windows.Forms.CheckBox();
         this.label12 = new System.Windows.Forms.Label();
         this.FrameCountBox = new System.Windows.Forms.NumericUpDown();
         this.ReferenceImageCheckBox = new System.Windows.Forms.CheckBox();
         this.maskCheckBox = new System.Windows.Forms.CheckBox();
         this.label13 = new System.Windows.Forms.Label();
-        this.OverlayScaleBox = new System.Windows.Forms.NumericUpDown();
+        this.MaskThresholdBox = new System.Windows.Forms.NumericUpDown();
         this.LiveViewCheckBox = new System.Windows.Forms.CheckBox();
         this.label14 = new System.Windows.Forms.Label();
         this.RepeatCountUpDown = new System.Windows.Forms.NumericUpDown();
@@ -852,9 +852,9 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.label20 = new System.Windows.Forms.Label();
         this.exposureTrackBar = new System.Windows.Forms.TrackBar();
         this.label21 = new System.Windows.Forms.Label();
-        this.tintTrackBar = new System.Windows.Forms.TrackBar();
+        this.saturationTrackBar = new System.Windows.Forms.TrackBar();
         this.label22 = new System.Windows.Forms.Label();
-        this.softenTrackBar = new System.Windows.Forms.TrackBar();
+        this.lightnessTrackBar = new System.Windows.Forms.TrackBar();
         this.WideCropCheckBox = new System.Windows.Forms.CheckBox();
         this.label23 = new System.Windows.Forms.Label();
         this.CropOffsetXBox = new System.Windows.Forms.NumericUpDown();
@@ -862,7 +862,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.CropOffsetYBox = new System.Windows.Forms.NumericUpDown();
         this.ZoomEnabledCheckBox = new System.Windows.Forms.CheckBox();
         this.label25 = new System.Windows.Forms.Label();
-        this.ZoomFactorBox = new System.Windows.Forms.NumericUpDown();
+        this.ZoomAngleBox = new System.Windows.Forms.NumericUpDown();
         this.RotateCheckBox = new System.Windows.Forms.CheckBox();
         this.label26 = new System.Windows.Forms.Label();
         this.RotationAngleBox = new System.Windows.Forms.NumericUpDown();
@@ -879,7 +879,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.SaveTimestampedCheckBox = new System.Windows.Forms.CheckBox();
         this.label31 = new System.Windows.Forms.Label();
         this.ExportQualityTrackBar = new System.Windows.Forms.TrackBar();
-        this.AutoSaveCheckBox = new System.Windows.Forms.CheckBox();
+        this.ShowPreviewCheckBox = new System.Windows.Forms.CheckBox();
         this.NotifyEveryNCheckBox = new System.Windows.Forms.CheckBox();
         this.NotifyIntervalBox = new System.Windows.Forms.NumericUpDown();
         this.label32 = new System.Windows.Forms.Label();
@@ -898,7 +898,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.label36 = new System.Windows.Forms.Label();
         this.FirstOverlayY = new System.Windows.Forms.NumericUpDown();
         this.groupBox5 = new System.Windows.Forms.GroupBox();
-        this.EnhanceCheckBox = new System.Windows.Forms.CheckBox();
+        this.SecondOverlayCheck = new System.Windows.Forms.CheckBox();
         this.label37 = new System.Windows.Forms.Label();
         this.SecondOverlayPath = new System.Windows.Forms.TextBox();
         this.SecondOverlayResize = new System.Windows.Forms.CheckBox();
@@ -910,7 +910,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.label40 = new System.Windows.Forms.Label();
         this.SharedOverlayY = new System.Windows.Forms.NumericUpDown();
         this.groupBox6 = new System.Windows.Forms.GroupBox();
-        this.FlipCheckBox = new System.Windows.Forms.CheckBox();
+        this.ThirdOverlayCheck = new System.Windows.Forms.CheckBox();
         this.label41 = new System.Windows.Forms.Label();
         this.ThirdOverlayPath = new System.Windows.Forms.TextBox();
         this.ThirdOverlayResize = new System.Windows.Forms.CheckBox();
@@ -920,7 +920,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.label43 = new System.Windows.Forms.Label();
         this.ThirdOverlayX = new System.Windows.Forms.NumericUpDown();
         this.label44 = new System.Windows.Forms.Label();
-        this.SharpenCheckBox = new System.Windows.Forms.CheckBox();
+        this.PrefixDateCheckBox = new System.Windows.Forms.CheckBox();
         this.label45 = new System.Windows.Forms.Label();
         this.PrefixBox = new System.Windows.Forms.TextBox();
         this.CustomDateCheck = new System.Windows.Forms.CheckBox();
@@ -934,38 +934,38 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.BlackRadio = new System.Windows.Forms.RadioButton();
         this.RedRadio = new System.Windows.Forms.RadioButton();
         this.YellowRadio = new System.Windows.Forms.RadioButton();
-        this.ResizeCheck = new System.Windows.Forms.CheckBox();
+        this.CaptionBandCheckBox = new System.Windows.Forms.CheckBox();
         this.label48 = new System.Windows.Forms.Label();
-        this.WatermarkOpacity = new System.Windows.Forms.NumericUpDown();
+        this.CaptionBandOpacity = new System.Windows.Forms.NumericUpDown();
         this.IncludeFileCheck = new System.Windows.Forms.CheckBox();
         this.IncludeFilePath = new System.Windows.Forms.TextBox();
-        this.SmoothCheckBox = new System.Windows.Forms.CheckBox();
-        this.EdgeFilterCheckBox = new System.Windows.Forms.CheckBox();
+        this.PrimaryReadingsCheckBox = new System.Windows.Forms.CheckBox();
+        this.SecondaryReadingsCheckBox = new System.Windows.Forms.CheckBox();
         this.label49 = new System.Windows.Forms.Label();
         this.FirstValueBox = new System.Windows.Forms.TextBox();
         this.label50 = new System.Windows.Forms.Label();
         this.SecondValueBox = new System.Windows.Forms.TextBox();
         this.StatusCheck = new System.Windows.Forms.CheckBox();
-        this.DenoiseCheckBox = new System.Windows.Forms.CheckBox();
-        this.ContrastCheckBox = new System.Windows.Forms.CheckBox();
-        this.SecondImageCheck = new System.Windows.Forms.CheckBox();
-        this.GammaCheckBox = new System.Windows.Forms.CheckBox();
-        this.HistogramCheckBox = new System.Windows.Forms.CheckBox();
-        this.ColorBoostCheckBox = new System.Windows.Forms.CheckBox();
-        this.InvertCheckBox = new System.Windows.Forms.CheckBox();
+        this.FtpWeatherCheckBox = new System.Windows.Forms.CheckBox();
+        this.WebTemperatureCheckBox = new System.Windows.Forms.CheckBox();
+        this.WebWindCheckBox = new System.Windows.Forms.CheckBox();
+        this.WebForecastCheckBox = new System.Windows.Forms.CheckBox();
+        this.ReportTemperatureCheckBox = new System.Windows.Forms.CheckBox();
+        this.WeatherReportCheckBox = new System.Windows.Forms.CheckBox();
+        this.ReportRainCheckBox = new System.Windows.Forms.CheckBox();
         this.MetricCheck = new System.Windows.Forms.CheckBox();
         this.SecondaryTempCheck = new System.Windows.Forms.CheckBox();
         this.RoundTensCheck = new System.Windows.Forms.CheckBox();
         this.groupBox8 = new System.Windows.Forms.GroupBox();
-        this.FiveMinuteRadioOne = new System.Windows.Forms.RadioButton();
-        this.FiveMinuteRadioTwo = new System.Windows.Forms.RadioButton();
-        this.FiveMinuteRadioThree = new System.Windows.Forms.RadioButton();
+        this.ZeroMinuteRadio = new System.Windows.Forms.RadioButton();
+        this.OneMinuteRadio = new System.Windows.Forms.RadioButton();
+        this.FiveMinuteRadio = new System.Windows.Forms.RadioButton();
         this.TenMinuteRadio = new System.Windows.Forms.RadioButton();
         this.FifteenMinuteRadio = new System.Windows.Forms.RadioButton();
         this.ThirtyMinuteRadio = new System.Windows.Forms.RadioButton();
         this.radioButton14 = new System.Windows.Forms.RadioButton();
         this.label51 = new System.Windows.Forms.Label();
-        this.urlBox = new System.Windows.Forms.TextBox();
+        this.SensorNodeIdBox = new System.Windows.Forms.TextBox();
         this.label52 = new System.Windows.Forms.Label();
         this.remoteFileBox = new System.Windows.Forms.TextBox();
         this.label53 = new System.Windows.Forms.Label();
@@ -1052,21 +1052,21 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         ((System.ComponentModel.ISupportInitialize)(this.PresetTrackBar)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.TestExposureBox)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.ThresholdBox)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.OverexposureLimitBox)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.UnderexposureLimitBox)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.LongExposureLimitBox)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.ProgramModeLimitBox)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.ShutterSecondsBox)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.FrameCountBox)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.OverlayScaleBox)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.MaskThresholdBox)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.RepeatCountUpDown)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.sharpenTrackBar)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.sharpenAmountBox)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.unsharpThresholdBox)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.exposureTrackBar)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.tintTrackBar)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.softenTrackBar)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.saturationTrackBar)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.lightnessTrackBar)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.CropOffsetXBox)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.CropOffsetYBox)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.ZoomFactorBox)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.ZoomAngleBox)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.RotationAngleBox)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.ResolutionWidthBox)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.ResolutionHeightBox)).BeginInit();
@@ -1084,7 +1084,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         ((System.ComponentModel.ISupportInitialize)(this.ThirdOverlayScale)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.ThirdOverlayOpacity)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.ThirdOverlayX)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.WatermarkOpacity)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.CaptionBandOpacity)).BeginInit();
         this.SuspendLayout();
         // 
         // tabControl1
@@ -1145,7 +1145,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.tabPage1.Controls.Add(this.StartButton);
         this.tabPage1.Controls.Add(this.PauseButton);
         this.tabPage1.Controls.Add(this.ResetButton);
-        this.tabPage1.Controls.Add(this.ReloadButton);
+        this.tabPage1.Controls.Add(this.TestShotButton);
         this.tabPage1.Controls.Add(this.StatusLabel);
         this.tabPage1.Controls.Add(this.cameraGroup);
         this.tabPage1.Controls.Add(this.label6);
@@ -1164,18 +1164,18 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.tabPage2.Controls.Add(this.AutoExposureCheckBox);
         this.tabPage2.Controls.Add(this.SyncExposureCheckBox);
         this.tabPage2.Controls.Add(this.label9);
-        this.tabPage2.Controls.Add(this.OverexposureLimitBox);
+        this.tabPage2.Controls.Add(this.LongExposureLimitBox);
         this.tabPage2.Controls.Add(this.label10);
-        this.tabPage2.Controls.Add(this.UnderexposureLimitBox);
+        this.tabPage2.Controls.Add(this.ProgramModeLimitBox);
         this.tabPage2.Controls.Add(this.label11);
         this.tabPage2.Controls.Add(this.ShutterSecondsBox);
-        this.tabPage2.Controls.Add(this.ImageSetCheckBox);
+        this.tabPage2.Controls.Add(this.StackFramesCheckBox);
         this.tabPage2.Controls.Add(this.label12);
         this.tabPage2.Controls.Add(this.FrameCountBox);
         this.tabPage2.Controls.Add(this.ReferenceImageCheckBox);
         this.tabPage2.Controls.Add(this.maskCheckBox);
         this.tabPage2.Controls.Add(this.label13);
-        this.tabPage2.Controls.Add(this.OverlayScaleBox);
+        this.tabPage2.Controls.Add(this.MaskThresholdBox);
         this.tabPage2.Controls.Add(this.LiveViewCheckBox);
         this.tabPage2.Controls.Add(this.label14);
         this.tabPage2.Controls.Add(this.RepeatCountUpDown);
@@ -1199,9 +1199,9 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.tabPage3.Controls.Add(this.label20);
         this.tabPage3.Controls.Add(this.exposureTrackBar);
         this.tabPage3.Controls.Add(this.label21);
-        this.tabPage3.Controls.Add(this.tintTrackBar);
+        this.tabPage3.Controls.Add(this.saturationTrackBar);
         this.tabPage3.Controls.Add(this.label22);
-        this.tabPage3.Controls.Add(this.softenTrackBar);
+        this.tabPage3.Controls.Add(this.lightnessTrackBar);
         this.tabPage3.Controls.Add(this.WideCropCheckBox);
         this.tabPage3.Controls.Add(this.label23);
         this.tabPage3.Controls.Add(this.CropOffsetXBox);
@@ -1209,7 +1209,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.tabPage3.Controls.Add(this.CropOffsetYBox);
         this.tabPage3.Controls.Add(this.ZoomEnabledCheckBox);
         this.tabPage3.Controls.Add(this.label25);
-        this.tabPage3.Controls.Add(this.ZoomFactorBox);
+        this.tabPage3.Controls.Add(this.ZoomAngleBox);
         this.tabPage3.Controls.Add(this.RotateCheckBox);
         this.tabPage3.Controls.Add(this.label26);
         this.tabPage3.Controls.Add(this.RotationAngleBox);
@@ -1232,7 +1232,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.tabPage4.Controls.Add(this.SaveTimestampedCheckBox);
         this.tabPage4.Controls.Add(this.label31);
         this.tabPage4.Controls.Add(this.ExportQualityTrackBar);
-        this.tabPage4.Controls.Add(this.AutoSaveCheckBox);
+        this.tabPage4.Controls.Add(this.ShowPreviewCheckBox);
         this.tabPage4.Controls.Add(this.NotifyEveryNCheckBox);
         this.tabPage4.Controls.Add(this.NotifyIntervalBox);
         this.tabPage4.Controls.Add(this.label32);
@@ -1253,7 +1253,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         // 
         // tabPage6
         // 
-        this.tabPage6.Controls.Add(this.SharpenCheckBox);
+        this.tabPage6.Controls.Add(this.PrefixDateCheckBox);
         this.tabPage6.Controls.Add(this.label45);
         this.tabPage6.Controls.Add(this.PrefixBox);
         this.tabPage6.Controls.Add(this.CustomDateCheck);
@@ -1263,13 +1263,13 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.tabPage6.Controls.Add(this.label47);
         this.tabPage6.Controls.Add(this.FontSizeBox);
         this.tabPage6.Controls.Add(this.groupBox7);
-        this.tabPage6.Controls.Add(this.ResizeCheck);
+        this.tabPage6.Controls.Add(this.CaptionBandCheckBox);
         this.tabPage6.Controls.Add(this.label48);
-        this.tabPage6.Controls.Add(this.WatermarkOpacity);
+        this.tabPage6.Controls.Add(this.CaptionBandOpacity);
         this.tabPage6.Controls.Add(this.IncludeFileCheck);
         this.tabPage6.Controls.Add(this.IncludeFilePath);
-        this.tabPage6.Controls.Add(this.SmoothCheckBox);
-        this.tabPage6.Controls.Add(this.EdgeFilterCheckBox);
+        this.tabPage6.Controls.Add(this.PrimaryReadingsCheckBox);
+        this.tabPage6.Controls.Add(this.SecondaryReadingsCheckBox);
         this.tabPage6.Controls.Add(this.label49);
         this.tabPage6.Controls.Add(this.FirstValueBox);
         this.tabPage6.Controls.Add(this.label50);
@@ -1281,19 +1281,19 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         // 
         // tabPage7
         // 
-        this.tabPage7.Controls.Add(this.DenoiseCheckBox);
-        this.tabPage7.Controls.Add(this.ContrastCheckBox);
-        this.tabPage7.Controls.Add(this.SecondImageCheck);
-        this.tabPage7.Controls.Add(this.GammaCheckBox);
-        this.tabPage7.Controls.Add(this.HistogramCheckBox);
-        this.tabPage7.Controls.Add(this.ColorBoostCheckBox);
-        this.tabPage7.Controls.Add(this.InvertCheckBox);
+        this.tabPage7.Controls.Add(this.FtpWeatherCheckBox);
+        this.tabPage7.Controls.Add(this.WebTemperatureCheckBox);
+        this.tabPage7.Controls.Add(this.WebWindCheckBox);
+        this.tabPage7.Controls.Add(this.WebForecastCheckBox);
+        this.tabPage7.Controls.Add(this.ReportTemperatureCheckBox);
+        this.tabPage7.Controls.Add(this.WeatherReportCheckBox);
+        this.tabPage7.Controls.Add(this.ReportRainCheckBox);
         this.tabPage7.Controls.Add(this.MetricCheck);
         this.tabPage7.Controls.Add(this.SecondaryTempCheck);
         this.tabPage7.Controls.Add(this.RoundTensCheck);
         this.tabPage7.Controls.Add(this.groupBox8);
         this.tabPage7.Controls.Add(this.label51);
-        this.tabPage7.Controls.Add(this.urlBox);
+        this.tabPage7.Controls.Add(this.SensorNodeIdBox);
         this.tabPage7.Controls.Add(this.label52);
         this.tabPage7.Controls.Add(this.remoteFileBox);
         this.tabPage7.Controls.Add(this.label53);
@@ -1402,12 +1402,12 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.ResetButton.Text = "Reset camera";
         this.ResetButton.Click += new System.EventHandler(this.ResetButton_Click);
         // 
-        // ReloadButton
+        // TestShotButton
         // 
-        this.ReloadButton.Location = new System.Drawing.Point(942, 113);
-        this.ReloadButton.Size = new System.Drawing.Size(116, 25);
-        this.ReloadButton.Text = "Test shot";
-        this.ReloadButton.Click += new System.EventHandler(this.ReloadButton_Click);
+        this.TestShotButton.Location = new System.Drawing.Point(942, 113);
+        this.TestShotButton.Size = new System.Drawing.Size(116, 25);
+        this.TestShotButton.Text = "Test shot";
+        this.TestShotButton.Click += new System.EventHandler(this.TestShotButton_Click);
         // 
         // StatusLabel
         // 
@@ -1567,12 +1567,12 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.label9.Location = new System.Drawing.Point(6, 169);
         this.label9.Text = "Long exposure at or below brightness:";
         // 
-        // OverexposureLimitBox
+        // LongExposureLimitBox
         // 
-        this.OverexposureLimitBox.Location = new System.Drawing.Point(290, 166);
-        this.OverexposureLimitBox.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
-        this.OverexposureLimitBox.Size = new System.Drawing.Size(60, 20);
-        this.OverexposureLimitBox.Value = new decimal(new int[] { 40, 0, 0, 0 });
+        this.LongExposureLimitBox.Location = new System.Drawing.Point(290, 166);
+        this.LongExposureLimitBox.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
+        this.LongExposureLimitBox.Size = new System.Drawing.Size(60, 20);
+        this.LongExposureLimitBox.Value = new decimal(new int[] { 40, 0, 0, 0 });
         // 
         // label10
         // 
@@ -1580,12 +1580,12 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.label10.Location = new System.Drawing.Point(6, 197);
         this.label10.Text = "Back to program mode above brightness:";
         // 
-        // UnderexposureLimitBox
+        // ProgramModeLimitBox
         // 
-        this.UnderexposureLimitBox.Location = new System.Drawing.Point(290, 194);
-        this.UnderexposureLimitBox.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
-        this.UnderexposureLimitBox.Size = new System.Drawing.Size(60, 20);
-        this.UnderexposureLimitBox.Value = new decimal(new int[] { 80, 0, 0, 0 });
+        this.ProgramModeLimitBox.Location = new System.Drawing.Point(290, 194);
+        this.ProgramModeLimitBox.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
+        this.ProgramModeLimitBox.Size = new System.Drawing.Size(60, 20);
+        this.ProgramModeLimitBox.Value = new decimal(new int[] { 80, 0, 0, 0 });
         // 
         // label11
         // 
@@ -1601,11 +1601,11 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.ShutterSecondsBox.Size = new System.Drawing.Size(60, 20);
         this.ShutterSecondsBox.Value = new decimal(new int[] { 20, 0, 0, 65536 });
         // 
-        // ImageSetCheckBox
+        // StackFramesCheckBox
         // 
-        this.ImageSetCheckBox.AutoSize = true;
-        this.ImageSetCheckBox.Location = new System.Drawing.Point(400, 10);
-        this.ImageSetCheckBox.Text = "Stack frames (average)";
+        this.StackFramesCheckBox.AutoSize = true;
+        this.StackFramesCheckBox.Location = new System.Drawing.Point(400, 10);
+        this.StackFramesCheckBox.Text = "Stack frames (average)";
         // 
         // label12
         // 
@@ -1639,12 +1639,12 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.label13.Location = new System.Drawing.Point(400, 117);
         this.label13.Text = "Mask / difference threshold:";
         // 
-        // OverlayScaleBox
+        // MaskThresholdBox
         // 
-        this.OverlayScaleBox.Location = new System.Drawing.Point(650, 114);
-        this.OverlayScaleBox.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
-        this.OverlayScaleBox.Size = new System.Drawing.Size(60, 20);
-        this.OverlayScaleBox.Value = new decimal(new int[] { 30, 0, 0, 0 });
+        this.MaskThresholdBox.Location = new System.Drawing.Point(650, 114);
+        this.MaskThresholdBox.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
+        this.MaskThresholdBox.Size = new System.Drawing.Size(60, 20);
+        this.MaskThresholdBox.Value = new decimal(new int[] { 30, 0, 0, 0 });
         // 
         // LiveViewCheckBox
         // 
@@ -1755,13 +1755,13 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.label21.Location = new System.Drawing.Point(6, 202);
         this.label21.Text = "Saturation:";
         // 
-        // tintTrackBar
+        // saturationTrackBar
         // 
-        this.tintTrackBar.Location = new System.Drawing.Point(180, 190);
-        this.tintTrackBar.Maximum = 255;
-        this.tintTrackBar.Minimum = -255;
-        this.tintTrackBar.Size = new System.Drawing.Size(220, 45);
-        this.tintTrackBar.TickFrequency = 51;
+        this.saturationTrackBar.Location = new System.Drawing.Point(180, 190);
+        this.saturationTrackBar.Maximum = 255;
+        this.saturationTrackBar.Minimum = -255;
+        this.saturationTrackBar.Size = new System.Drawing.Size(220, 45);
+        this.saturationTrackBar.TickFrequency = 51;
         // 
         // label22
         // 
@@ -1769,13 +1769,13 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.label22.Location = new System.Drawing.Point(6, 252);
         this.label22.Text = "Tint / lighten:";
         // 
-        // softenTrackBar
+        // lightnessTrackBar
         // 
-        this.softenTrackBar.Location = new System.Drawing.Point(180, 240);
-        this.softenTrackBar.Maximum = 30;
-        this.softenTrackBar.Minimum = -30;
-        this.softenTrackBar.Size = new System.Drawing.Size(220, 45);
-        this.softenTrackBar.TickFrequency = 5;
+        this.lightnessTrackBar.Location = new System.Drawing.Point(180, 240);
+        this.lightnessTrackBar.Maximum = 30;
+        this.lightnessTrackBar.Minimum = -30;
+        this.lightnessTrackBar.Size = new System.Drawing.Size(220, 45);
+        this.lightnessTrackBar.TickFrequency = 5;
         // 
         // WideCropCheckBox
         // 
@@ -1821,13 +1821,13 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.label25.Location = new System.Drawing.Point(430, 129);
         this.label25.Text = "Angle (degrees):";
         // 
-        // ZoomFactorBox
+        // ZoomAngleBox
         // 
-        this.ZoomFactorBox.DecimalPlaces = 1;
-        this.ZoomFactorBox.Location = new System.Drawing.Point(590, 126);
-        this.ZoomFactorBox.Maximum = new decimal(new int[] { 45, 0, 0, 0 });
-        this.ZoomFactorBox.Minimum = new decimal(new int[] { 45, 0, 0, -2147483648 });
-        this.ZoomFactorBox.Size = new System.Drawing.Size(70, 20);
+        this.ZoomAngleBox.DecimalPlaces = 1;
+        this.ZoomAngleBox.Location = new System.Drawing.Point(590, 126);
+        this.ZoomAngleBox.Maximum = new decimal(new int[] { 45, 0, 0, 0 });
+        this.ZoomAngleBox.Minimum = new decimal(new int[] { 45, 0, 0, -2147483648 });
+        this.ZoomAngleBox.Size = new System.Drawing.Size(70, 20);
         // 
         // RotateCheckBox
         // 
@@ -1936,12 +1936,12 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.ExportQualityTrackBar.TickFrequency = 10;
         this.ExportQualityTrackBar.Value = 85;
         // 
-        // AutoSaveCheckBox
+        // ShowPreviewCheckBox
         // 
-        this.AutoSaveCheckBox.AutoSize = true;
-        this.AutoSaveCheckBox.Checked = true;
-        this.AutoSaveCheckBox.Location = new System.Drawing.Point(6, 252);
-        this.AutoSaveCheckBox.Text = "Show preview";
+        this.ShowPreviewCheckBox.AutoSize = true;
+        this.ShowPreviewCheckBox.Checked = true;
+        this.ShowPreviewCheckBox.Location = new System.Drawing.Point(6, 252);
+        this.ShowPreviewCheckBox.Text = "Show preview";
         // 
         // NotifyEveryNCheckBox
         // 
@@ -2061,7 +2061,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         // 
         // groupBox5
         // 
-        this.groupBox5.Controls.Add(this.EnhanceCheckBox);
+        this.groupBox5.Controls.Add(this.SecondOverlayCheck);
         this.groupBox5.Controls.Add(this.label37);
         this.groupBox5.Controls.Add(this.SecondOverlayPath);
         this.groupBox5.Controls.Add(this.SecondOverlayResize);
@@ -2076,11 +2076,11 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.groupBox5.Size = new System.Drawing.Size(778, 82);
         this.groupBox5.Text = "Overlay 2";
         // 
-        // EnhanceCheckBox
+        // SecondOverlayCheck
         // 
-        this.EnhanceCheckBox.AutoSize = true;
-        this.EnhanceCheckBox.Location = new System.Drawing.Point(10, 22);
-        this.EnhanceCheckBox.Text = "Show overlay 2";
+        this.SecondOverlayCheck.AutoSize = true;
+        this.SecondOverlayCheck.Location = new System.Drawing.Point(10, 22);
+        this.SecondOverlayCheck.Text = "Show overlay 2";
         // 
         // label37
         // 
@@ -2146,7 +2146,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         // 
         // groupBox6
         // 
-        this.groupBox6.Controls.Add(this.FlipCheckBox);
+        this.groupBox6.Controls.Add(this.ThirdOverlayCheck);
         this.groupBox6.Controls.Add(this.label41);
         this.groupBox6.Controls.Add(this.ThirdOverlayPath);
         this.groupBox6.Controls.Add(this.ThirdOverlayResize);
@@ -2160,11 +2160,11 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.groupBox6.Size = new System.Drawing.Size(778, 82);
         this.groupBox6.Text = "Overlay 3";
         // 
-        // FlipCheckBox
+        // ThirdOverlayCheck
         // 
-        this.FlipCheckBox.AutoSize = true;
-        this.FlipCheckBox.Location = new System.Drawing.Point(10, 22);
-        this.FlipCheckBox.Text = "Show overlay 3";
+        this.ThirdOverlayCheck.AutoSize = true;
+        this.ThirdOverlayCheck.Location = new System.Drawing.Point(10, 22);
+        this.ThirdOverlayCheck.Text = "Show overlay 3";
         // 
         // label41
         // 
@@ -2222,11 +2222,11 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.label44.Location = new System.Drawing.Point(566, 53);
         this.label44.Text = "Y: shared with overlay 2";
         // 
-        // SharpenCheckBox
+        // PrefixDateCheckBox
         // 
-        this.SharpenCheckBox.AutoSize = true;
-        this.SharpenCheckBox.Location = new System.Drawing.Point(6, 10);
-        this.SharpenCheckBox.Text = "Caption with prefix and date";
+        this.PrefixDateCheckBox.AutoSize = true;
+        this.PrefixDateCheckBox.Location = new System.Drawing.Point(6, 10);
+        this.PrefixDateCheckBox.Text = "Caption with prefix and date";
         // 
         // label45
         // 
@@ -2310,11 +2310,11 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.YellowRadio.Location = new System.Drawing.Point(12, 89);
         this.YellowRadio.Text = "Yellow";
         // 
-        // ResizeCheck
+        // CaptionBandCheckBox
         // 
-        this.ResizeCheck.AutoSize = true;
-        this.ResizeCheck.Location = new System.Drawing.Point(6, 130);
-        this.ResizeCheck.Text = "Dark band behind caption";
+        this.CaptionBandCheckBox.AutoSize = true;
+        this.CaptionBandCheckBox.Location = new System.Drawing.Point(6, 130);
+        this.CaptionBandCheckBox.Text = "Dark band behind caption";
         // 
         // label48
         // 
@@ -2322,14 +2322,14 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.label48.Location = new System.Drawing.Point(6, 159);
         this.label48.Text = "Band transparency (0..1):";
         // 
-        // WatermarkOpacity
+        // CaptionBandOpacity
         // 
-        this.WatermarkOpacity.DecimalPlaces = 2;
-        this.WatermarkOpacity.Increment = new decimal(new int[] { 5, 0, 0, 131072 });
-        this.WatermarkOpacity.Location = new System.Drawing.Point(180, 156);
-        this.WatermarkOpacity.Maximum = new decimal(new int[] { 1, 0, 0, 0 });
-        this.WatermarkOpacity.Size = new System.Drawing.Size(60, 20);
-        this.WatermarkOpacity.Value = new decimal(new int[] { 5, 0, 0, 65536 });
+        this.CaptionBandOpacity.DecimalPlaces = 2;
+        this.CaptionBandOpacity.Increment = new decimal(new int[] { 5, 0, 0, 131072 });
+        this.CaptionBandOpacity.Location = new System.Drawing.Point(180, 156);
+        this.CaptionBandOpacity.Maximum = new decimal(new int[] { 1, 0, 0, 0 });
+        this.CaptionBandOpacity.Size = new System.Drawing.Size(60, 20);
+        this.CaptionBandOpacity.Value = new decimal(new int[] { 5, 0, 0, 65536 });
         // 
         // IncludeFileCheck
         // 
@@ -2342,17 +2342,17 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.IncludeFilePath.Location = new System.Drawing.Point(180, 190);
         this.IncludeFilePath.Size = new System.Drawing.Size(440, 20);
         // 
-        // SmoothCheckBox
+        // PrimaryReadingsCheckBox
         // 
-        this.SmoothCheckBox.AutoSize = true;
-        this.SmoothCheckBox.Location = new System.Drawing.Point(6, 226);
-        this.SmoothCheckBox.Text = "Primary sensor readings";
+        this.PrimaryReadingsCheckBox.AutoSize = true;
+        this.PrimaryReadingsCheckBox.Location = new System.Drawing.Point(6, 226);
+        this.PrimaryReadingsCheckBox.Text = "Primary sensor readings";
         // 
-        // EdgeFilterCheckBox
+        // SecondaryReadingsCheckBox
         // 
-        this.EdgeFilterCheckBox.AutoSize = true;
-        this.EdgeFilterCheckBox.Location = new System.Drawing.Point(6, 250);
-        this.EdgeFilterCheckBox.Text = "Secondary sensor readings";
+        this.SecondaryReadingsCheckBox.AutoSize = true;
+        this.SecondaryReadingsCheckBox.Location = new System.Drawing.Point(6, 250);
+        this.SecondaryReadingsCheckBox.Text = "Secondary sensor readings";
         // 
         // label49
         // 
@@ -2382,47 +2382,47 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.StatusCheck.Location = new System.Drawing.Point(6, 336);
         this.StatusCheck.Text = "Keep the status bar note";
         // 
-        // DenoiseCheckBox
+        // FtpWeatherCheckBox
         // 
-        this.DenoiseCheckBox.AutoSize = true;
-        this.DenoiseCheckBox.Location = new System.Drawing.Point(6, 6);
-        this.DenoiseCheckBox.Text = "FTP weather text";
+        this.FtpWeatherCheckBox.AutoSize = true;
+        this.FtpWeatherCheckBox.Location = new System.Drawing.Point(6, 6);
+        this.FtpWeatherCheckBox.Text = "FTP weather text";
         // 
-        // ContrastCheckBox
+        // WebTemperatureCheckBox
         // 
-        this.ContrastCheckBox.AutoSize = true;
-        this.ContrastCheckBox.Location = new System.Drawing.Point(6, 28);
-        this.ContrastCheckBox.Text = "Web: temperature";
+        this.WebTemperatureCheckBox.AutoSize = true;
+        this.WebTemperatureCheckBox.Location = new System.Drawing.Point(6, 28);
+        this.WebTemperatureCheckBox.Text = "Web: temperature";
         // 
-        // SecondImageCheck
+        // WebWindCheckBox
         // 
-        this.SecondImageCheck.AutoSize = true;
-        this.SecondImageCheck.Location = new System.Drawing.Point(6, 50);
-        this.SecondImageCheck.Text = "Web: wind";
+        this.WebWindCheckBox.AutoSize = true;
+        this.WebWindCheckBox.Location = new System.Drawing.Point(6, 50);
+        this.WebWindCheckBox.Text = "Web: wind";
         // 
-        // GammaCheckBox
+        // WebForecastCheckBox
         // 
-        this.GammaCheckBox.AutoSize = true;
-        this.GammaCheckBox.Location = new System.Drawing.Point(6, 72);
-        this.GammaCheckBox.Text = "Web: forecast";
+        this.WebForecastCheckBox.AutoSize = true;
+        this.WebForecastCheckBox.Location = new System.Drawing.Point(6, 72);
+        this.WebForecastCheckBox.Text = "Web: forecast";
         // 
-        // HistogramCheckBox
+        // ReportTemperatureCheckBox
         // 
-        this.HistogramCheckBox.AutoSize = true;
-        this.HistogramCheckBox.Location = new System.Drawing.Point(6, 94);
-        this.HistogramCheckBox.Text = "Report: temperature";
+        this.ReportTemperatureCheckBox.AutoSize = true;
+        this.ReportTemperatureCheckBox.Location = new System.Drawing.Point(6, 94);
+        this.ReportTemperatureCheckBox.Text = "Report: temperature";
         // 
-        // ColorBoostCheckBox
+        // WeatherReportCheckBox
         // 
-        this.ColorBoostCheckBox.AutoSize = true;
-        this.ColorBoostCheckBox.Location = new System.Drawing.Point(6, 116);
-        this.ColorBoostCheckBox.Text = "Weather report";
+        this.WeatherReportCheckBox.AutoSize = true;
+        this.WeatherReportCheckBox.Location = new System.Drawing.Point(6, 116);
+        this.WeatherReportCheckBox.Text = "Weather report";
         // 
-        // InvertCheckBox
+        // ReportRainCheckBox
         // 
-        this.InvertCheckBox.AutoSize = true;
-        this.InvertCheckBox.Location = new System.Drawing.Point(6, 138);
-        this.InvertCheckBox.Text = "Report: rain";
+        this.ReportRainCheckBox.AutoSize = true;
+        this.ReportRainCheckBox.Location = new System.Drawing.Point(6, 138);
+        this.ReportRainCheckBox.Text = "Report: rain";
         // 
         // MetricCheck
         // 
@@ -2444,9 +2444,9 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         // 
         // groupBox8
         // 
-        this.groupBox8.Controls.Add(this.FiveMinuteRadioOne);
-        this.groupBox8.Controls.Add(this.FiveMinuteRadioTwo);
-        this.groupBox8.Controls.Add(this.FiveMinuteRadioThree);
+        this.groupBox8.Controls.Add(this.ZeroMinuteRadio);
+        this.groupBox8.Controls.Add(this.OneMinuteRadio);
+        this.groupBox8.Controls.Add(this.FiveMinuteRadio);
         this.groupBox8.Controls.Add(this.TenMinuteRadio);
         this.groupBox8.Controls.Add(this.FifteenMinuteRadio);
         this.groupBox8.Controls.Add(this.ThirtyMinuteRadio);
@@ -2455,24 +2455,24 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.groupBox8.Size = new System.Drawing.Size(170, 190);
         this.groupBox8.Text = "Fetch at most every";
         // 
-        // FiveMinuteRadioOne
+        // ZeroMinuteRadio
         // 
-        this.FiveMinuteRadioOne.AutoSize = true;
-        this.FiveMinuteRadioOne.Location = new System.Drawing.Point(12, 20);
-        this.FiveMinuteRadioOne.Text = "0 min";
+        this.ZeroMinuteRadio.AutoSize = true;
+        this.ZeroMinuteRadio.Location = new System.Drawing.Point(12, 20);
+        this.ZeroMinuteRadio.Text = "0 min";
         // 
-        // FiveMinuteRadioTwo
+        // OneMinuteRadio
         // 
-        this.FiveMinuteRadioTwo.AutoSize = true;
-        this.FiveMinuteRadioTwo.Location = new System.Drawing.Point(12, 43);
-        this.FiveMinuteRadioTwo.Text = "1 min";
+        this.OneMinuteRadio.AutoSize = true;
+        this.OneMinuteRadio.Location = new System.Drawing.Point(12, 43);
+        this.OneMinuteRadio.Text = "1 min";
         // 
-        // FiveMinuteRadioThree
+        // FiveMinuteRadio
         // 
-        this.FiveMinuteRadioThree.AutoSize = true;
-        this.FiveMinuteRadioThree.Checked = true;
-        this.FiveMinuteRadioThree.Location = new System.Drawing.Point(12, 66);
-        this.FiveMinuteRadioThree.Text = "5 min";
+        this.FiveMinuteRadio.AutoSize = true;
+        this.FiveMinuteRadio.Checked = true;
+        this.FiveMinuteRadio.Location = new System.Drawing.Point(12, 66);
+        this.FiveMinuteRadio.Text = "5 min";
         // 
         // TenMinuteRadio
         // 
@@ -2504,10 +2504,10 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.label51.Location = new System.Drawing.Point(404, 9);
         this.label51.Text = "Sensor node id:";
         // 
-        // urlBox
+        // SensorNodeIdBox
         // 
-        this.urlBox.Location = new System.Drawing.Point(524, 6);
-        this.urlBox.Size = new System.Drawing.Size(150, 20);
+        this.SensorNodeIdBox.Location = new System.Drawing.Point(524, 6);
+        this.SensorNodeIdBox.Size = new System.Drawing.Size(150, 20);
         // 
         // label52
         // 
@@ -2853,7 +2853,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.Controls.Add(this.StatusBar);
         this.MainMenuStrip = this.MainMenu;
         this.Text = "Webcam Station";
-        ((System.ComponentModel.ISupportInitialize)(this.WatermarkOpacity)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.CaptionBandOpacity)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.ThirdOverlayX)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.ThirdOverlayOpacity)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.ThirdOverlayScale)).EndInit();
@@ -2871,21 +2871,21 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         ((System.ComponentModel.ISupportInitialize)(this.ResolutionHeightBox)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.ResolutionWidthBox)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.RotationAngleBox)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.ZoomFactorBox)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.ZoomAngleBox)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.CropOffsetYBox)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.CropOffsetXBox)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.softenTrackBar)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.tintTrackBar)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.lightnessTrackBar)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.saturationTrackBar)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.exposureTrackBar)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.unsharpThresholdBox)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.sharpenAmountBox)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.sharpenTrackBar)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.RepeatCountUpDown)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.OverlayScaleBox)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.MaskThresholdBox)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.FrameCountBox)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.ShutterSecondsBox)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.UnderexposureLimitBox)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.OverexposureLimitBox)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.ProgramModeLimitBox)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.LongExposureLimitBox)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.ThresholdBox)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.TestExposureBox)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.PresetTrackBar)).EndInit();

@@ -111,7 +111,7 @@ public class FormTests
     {
         using (Station station = new Station(Gray(0), Gray(200), Gray(250)))
         {
-            station.Check("ImageSetCheckBox");
+            station.Check("StackFramesCheckBox");
             station.Number("FrameCountBox", 2);
             station.Capture();
             station.Capture();
@@ -129,14 +129,14 @@ public class FormTests
         using (Station station = new Station(Gray(40), Gray(100)))
         {
             station.Get<TrackBar>("PresetTrackBar").Value = 1;
-            station.Get<Button>("ReloadButton").PerformClick();
+            station.Get<Button>("TestShotButton").PerformClick();
             Assert.Equal(new[] { "-1065948408" }, station.Messages);
             Assert.Equal(3, station.Get<TrackBar>("ResolutionTrackBar").Value);
             Assert.True(File.Exists(station.Folder + "-1065948185" + "1" + "-1065948170"));
-            Assert.True(station.Get<Button>("ReloadButton").Enabled);
-            station.Check("ImageSetCheckBox", "ReferenceImageCheckBox");
+            Assert.True(station.Get<Button>("TestShotButton").Enabled);
+            station.Check("StackFramesCheckBox", "ReferenceImageCheckBox");
             station.Number("FrameCountBox", 1);
-            station.Number("OverlayScaleBox", 128);
+            station.Number("MaskThresholdBox", 128);
             station.Capture();
             Near(60, station.LastPicture.GetPixel(10, 10).G);
         }
@@ -157,7 +157,7 @@ public class FormTests
             station.Get<CheckBox>("RotateCheckBox").Checked = false;
             station.Get<TrackBar>("ResolutionTrackBar").Value = 6;
             station.Check("ZoomEnabledCheckBox");
-            station.Number("ZoomFactorBox", 5);
+            station.Number("ZoomAngleBox", 5);
             station.Capture();
             Assert.Equal(new Size(57, 43), station.LastPicture.Size);
             // The fixed 1920x1080 crop doesn't fit this picture: the attempt ends at its step.
@@ -174,7 +174,7 @@ public class FormTests
         {
             string overlay = Path.Combine(station.Folder, "overlay.png");
             Picture(overlay, 10, 10, Color.Red);
-            station.Check("FirstOverlayCheck", "FirstOverlayResize", "SharpenCheckBox");
+            station.Check("FirstOverlayCheck", "FirstOverlayResize", "PrefixDateCheckBox");
             station.Get<TextBox>("FirstOverlayPath").Text = overlay;
             station.Number("FirstOverlayScale", 40);
             station.Number("FirstOverlayX", 20);
@@ -210,14 +210,14 @@ public class FormTests
             station.Get<TrackBar>("exposureTrackBar").Value = -10;
             Near(140, process(Gray(200), Gray(200))[0].G);
             station.Get<TrackBar>("exposureTrackBar").Value = 0;
-            station.Get<TrackBar>("tintTrackBar").Value = -255;
+            station.Get<TrackBar>("saturationTrackBar").Value = -255;
             Color grey = process(Color.Red, Color.Red)[0];
             Near(79, grey.R);
             Near(79, grey.G);
-            station.Get<TrackBar>("tintTrackBar").Value = 0;
-            station.Get<TrackBar>("softenTrackBar").Value = 10;
+            station.Get<TrackBar>("saturationTrackBar").Value = 0;
+            station.Get<TrackBar>("lightnessTrackBar").Value = 10;
             Near(177, process(Gray(100), Gray(100))[0].G);
-            station.Get<TrackBar>("softenTrackBar").Value = 0;
+            station.Get<TrackBar>("lightnessTrackBar").Value = 0;
             // Above 10 the edge steepens, by the kernel or, when chosen, by the unsharp mask.
             station.Get<TrackBar>("sharpenTrackBar").Value = 20;
             Color[] edge = process(Gray(50), Gray(200));
@@ -278,7 +278,7 @@ public class FormTests
     {
         using (Station station = new Station(Gray(1)))
         {
-            station.Check("ContrastCheckBox");
+            station.Check("WebTemperatureCheckBox");
             Raise(station.Get<Button>("button5"), "OnClick", EventArgs.Empty);
             Assert.Equal(new[] { "An error occurred with Decode" }, station.Messages);
             Assert.Equal(string.Empty, station.Call("FetchWeatherFromFtp", true));
@@ -309,7 +309,7 @@ public class FormTests
             Assert.Equal("cached", station.Call("FetchWeatherFromFtp", false));
             Assert.Equal("cached", station.Call("FetchWeatherReport", false));
             // "1 minute" makes the web and FTP texts fetch afresh; the report reads it as 5.
-            station.Check("FiveMinuteRadioTwo");
+            station.Check("OneMinuteRadio");
             Assert.Equal("cached", station.Call("FetchWeatherReport", false));
             Assert.Equal(string.Empty, station.Call("FetchWeatherFromFtp", false));
             Assert.Empty(station.Messages);
