@@ -20,7 +20,7 @@ public sealed partial class CameraCaptureForm : Form
     /// The start-up sequence, also run by Reset: connect, list and set up the camera, size the
     /// stacking buffer for the largest frame count, and close the splash.
     /// </summary>
-    private void Do_Processing()
+    private void StartUp()
     {
         CameraController.CurrentCamera = 0;
         _ = CameraController.ConnectCamera;
@@ -28,7 +28,7 @@ public sealed partial class CameraCaptureForm : Form
         ApplyCameraSettings();
         FrameBuffer = new Bitmap[(int)FrameCountBox.Maximum];
         FrameCount = 0;
-        ImageReady = false;
+        FrameBufferFull = false;
         splash.Close();
     }
 
@@ -74,12 +74,12 @@ public sealed partial class CameraCaptureForm : Form
         StatusDetailLabel.Text = Convert.ToString(sender);
     }
 
-    private void TrackBarImageDisplayMouseUp(object sender, MouseEventArgs e)
+    private void BrightnessTrackBar_MouseUp(object sender, MouseEventArgs e)
     {
         ApplyCameraSettings();
     }
 
-    private void TrackBarCameraBrightness_MouseUp(object sender, MouseEventArgs e)
+    private void CameraTrackBar_MouseUp(object sender, MouseEventArgs e)
     {
         ApplyCameraSettings();
     }
@@ -206,7 +206,7 @@ public sealed partial class CameraCaptureForm : Form
 
     private void ResetButton_Click(object sender, EventArgs e)
     {
-        Do_Processing();
+        StartUp();
     }
 
     private void toolStripMenuItem1_Click(object sender, EventArgs e)
@@ -216,6 +216,6 @@ public sealed partial class CameraCaptureForm : Form
 
     private void TestShotButton_Click(object sender, EventArgs e)
     {
-        ShowWelcomeAndApplyView();
+        TakeTestShot();
     }
 }

@@ -183,7 +183,7 @@ public sealed partial class CameraCaptureForm : Form
 		if (this.CaptionBandCheckBox.Checked)
 		{
 			// The band is drawn before the text so the text lands on top of it.
-			bitmap = this.DrawTiledWatermark(bitmap, num3);
+			bitmap = this.DrawCaptionBand(bitmap, num3);
 		}
 		Graphics graphics = Graphics.FromImage(bitmap);
 		graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
@@ -220,7 +220,7 @@ public sealed partial class CameraCaptureForm : Form
 	/// Darkens the strip from row height to the bottom of source by drawing a stretched black pixel
 	/// over it. Source is drawn on in place and also returned.
 	/// </summary>
-	private Bitmap DrawTiledWatermark(Bitmap source, int height)
+	private Bitmap DrawCaptionBand(Bitmap source, int height)
 	{
 		Bitmap bitmap = new Bitmap(1, 1);
 		bitmap.SetPixel(0, 0, Color.Black);
@@ -371,7 +371,7 @@ public sealed partial class CameraCaptureForm : Form
 		Process.Start(ResourceStrings.LookupString(-1065972621), ResourceStrings.LookupString(-1065948517));
 	}
 
-	private void OnRefreshClick(object sender, EventArgs e)
+	private void OnTestFtpClick(object sender, EventArgs e)
 	{
 		this.FetchWeatherFromFtp(true);
 	}
@@ -381,12 +381,12 @@ public sealed partial class CameraCaptureForm : Form
 		Process.Start(ResourceStrings.LookupString(-1065972621), ResourceStrings.LookupString(-1065948852));
 	}
 
-	private void OnUpdateClick(object sender, EventArgs e)
+	private void OnTestWebClick(object sender, EventArgs e)
 	{
 		this.FetchWeatherHtml(true);
 	}
 
-	private void OnFetchClick(object sender, EventArgs e)
+	private void OnTestReportClick(object sender, EventArgs e)
 	{
 		this.FetchWeatherReport(true);
 	}

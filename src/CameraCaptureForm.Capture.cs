@@ -107,16 +107,17 @@ public sealed partial class CameraCaptureForm : Form
                 attempt++;
                 try
                 {
-                    // Running carries the exposure decision from the previous frame's brightness
-                    // check into this capture. When auto exposure is off, Running is cleared here.
-                    if (Running && AutoExposureCheckBox.Checked)
+                    // LongExposureOn carries the exposure decision from the previous frame's
+                    // brightness check into this capture. When auto exposure is off, it is cleared
+                    // here.
+                    if (LongExposureOn && AutoExposureCheckBox.Checked)
                     {
                         ryeExposureProperty.program_mode = (RYE_EXPOSURE_MODE)Enum.Parse(typeof(RYE_EXPOSURE_MODE), ResourceStrings.LookupString(-1065947889));
                         ryeExposureProperty.aperture_number_numerator = 28;
                     }
                     else
                     {
-                        Running = false;
+                        LongExposureOn = false;
                         ryeExposureProperty.program_mode = (RYE_EXPOSURE_MODE)Enum.Parse(typeof(RYE_EXPOSURE_MODE), ResourceStrings.LookupString(-1065947807));
                     }
                     CameraController.CurrentCamera = cameraIndex;
@@ -178,7 +179,7 @@ public sealed partial class CameraCaptureForm : Form
                 {
                     accepted = true;
                 }
-                else if (ModeExposureRadio.Checked && Running)
+                else if (ModeExposureRadio.Checked && LongExposureOn)
                 {
                     accepted = true;
                 }
@@ -196,7 +197,7 @@ public sealed partial class CameraCaptureForm : Form
                 {
                     if (accepted)
                     {
-                        if (!ImageReady)
+                        if (!FrameBufferFull)
                         {
                             LeftStatusLabel.Text = ResourceStrings.LookupString(-1065947766) + (FrameCount + 1).ToString() + ResourceStrings.LookupString(-1065947703) + FrameCountBox.Value.ToString();
                         }
@@ -206,10 +207,10 @@ public sealed partial class CameraCaptureForm : Form
                         }
                         if (ReferenceImageCheckBox.Checked)
                         {
-                            Bitmap differenceMask;
-                            // When a reference image is enabled, the stored frame is the
-                            // difference-highlighted image rather than the raw capture.
-                            FrameBuffer[FrameCount] = ImageTools.ExtractEdgesWithThreshold(BytesToBitmap(pictureData), ReferenceImage, (int)MaskThresholdBox.Value, out differenceMask);
+                            Bitmap maskedReference;
+                            // When a reference image is enabled, the stored frame is the capture
+                            // with the reference subtracted rather than the raw capture.
+                            FrameBuffer[FrameCount] = ImageTools.SubtractReference(BytesToBitmap(pictureData), ReferenceImage, (int)MaskThresholdBox.Value, out maskedReference);
                         }
                         else
                         {
@@ -217,17 +218,17 @@ public sealed partial class CameraCaptureForm : Form
                         }
                         // FrameCount is the ring-buffer slot and stays within 0 to
                         // FrameCountBox.Value - 1. Once the buffer has filled the first time,
-                        // ImageReady stays true, and every later stack uses all slots.
+                        // FrameBufferFull stays true, and every later stack uses all slots.
                         if (FrameCount < (int)FrameCountBox.Value - 1)
                         {
                             FrameCount++;
                         }
                         else
                         {
-                            ImageReady = true;
+                            FrameBufferFull = true;
                             FrameCount = 0;
                         }
-                        if (ImageReady)
+                        if (FrameBufferFull)
                         {
                             image = StackFrames(FrameBuffer, (int)FrameCountBox.Value);
                         }
@@ -240,14 +241,14 @@ public sealed partial class CameraCaptureForm : Form
                         }
                     }
                 }
-                scaleX = Convert.ToDouble(ShutterSecondsBox.Value);
+                shutterSeconds = Convert.ToDouble(ShutterSecondsBox.Value);
                 try
                 {
-                    if (Running)
+                    if (LongExposureOn)
                     {
                         if (StatusBar.Visible)
                         {
-                            ExposureInfoLabel.Text = ResourceStrings.LookupString(-1065948035) + Math.Round(scaleX).ToString() + ResourceStrings.LookupString(-1065948065) + Math.Round(brightness).ToString();
+                            ExposureInfoLabel.Text = ResourceStrings.LookupString(-1065948035) + Math.Round(shutterSeconds).ToString() + ResourceStrings.LookupString(-1065948065) + Math.Round(brightness).ToString();
                         }
                     }
                     else if (StatusBar.Visible)
@@ -264,13 +265,13 @@ public sealed partial class CameraCaptureForm : Form
                 // back to the other mode. Between the two limits, nothing changes.
                 if (brightness <= Convert.ToDouble(LongExposureLimitBox.Value) && AutoExposureCheckBox.Checked)
                 {
-                    Running = true;
+                    LongExposureOn = true;
                     ryeExposureProperty.program_mode = (RYE_EXPOSURE_MODE)Enum.Parse(typeof(RYE_EXPOSURE_MODE), ResourceStrings.LookupString(-1065947889));
                     ryeExposureProperty.aperture_number_numerator = 28;
                     ryeExposureProperty.aperture_number_denominator = 3;
                     // exposure_time is set in microseconds. For example, ShutterSecondsBox = 2.5
                     // gives 2,500,000.
-                    ryeExposureProperty.exposure_time = Convert.ToInt32(scaleX * 1000000.0);
+                    ryeExposureProperty.exposure_time = Convert.ToInt32(shutterSeconds * 1000000.0);
                     CameraController.SetExposureProp(cameraIndex, ref ryeExposureProperty);
                     // The trackbar is changed only when it differs from the target value, which
                     // keeps ApplyCameraSettings from running every frame.
@@ -282,7 +283,7 @@ public sealed partial class CameraCaptureForm : Form
                 }
                 else if (brightness > Convert.ToDouble(ProgramModeLimitBox.Value))
                 {
-                    Running = false;
+                    LongExposureOn = false;
                     ryeExposureProperty.program_mode = (RYE_EXPOSURE_MODE)Enum.Parse(typeof(RYE_EXPOSURE_MODE), ResourceStrings.LookupString(-1065947807));
                     CameraController.SetExposureProp(cameraIndex, ref ryeExposureProperty);
                     if (SyncExposureCheckBox.Checked && ExposureModeTrackBar.Value != 1)
@@ -645,7 +646,7 @@ public sealed partial class CameraCaptureForm : Form
         return result;
     }
 
-    private void ShowWelcomeAndApplyView()
+    private void TakeTestShot()
     {
         MessageBox.Show(ResourceStrings.LookupString(-1065948408));
         // Preset positions 0 to 3 map to resolution positions 6, 3, 2 and 1. Any other preset only
@@ -685,7 +686,7 @@ public sealed partial class CameraCaptureForm : Form
                 int selectedIndex = CameraList.SelectedIndex;
                 double testExposure = Convert.ToDouble(TestExposureBox.Value);
                 // This takes a test shot at TestExposureBox seconds, then restores the exposure
-                // from scaleX, which holds the last value set by the main capture.
+                // from shutterSeconds, which holds the last value set by the main capture.
                 exposure.program_mode = (RYE_EXPOSURE_MODE)Enum.Parse(typeof(RYE_EXPOSURE_MODE), ResourceStrings.LookupString(-1065947889));
                 exposure.aperture_number_numerator = 28;
                 exposure.aperture_number_denominator = 3;
@@ -710,7 +711,7 @@ public sealed partial class CameraCaptureForm : Form
                 exposure.program_mode = (RYE_EXPOSURE_MODE)Enum.Parse(typeof(RYE_EXPOSURE_MODE), ResourceStrings.LookupString(-1065947889));
                 exposure.aperture_number_numerator = 28;
                 exposure.aperture_number_denominator = 3;
-                exposure.exposure_time = Convert.ToInt32(scaleX * 1000000.0);
+                exposure.exposure_time = Convert.ToInt32(shutterSeconds * 1000000.0);
                 CameraController.SetExposureProp(selectedIndex, ref exposure);
                 PreviewBox.Left = 0;
                 if (ResolutionTrackBar.Value == 0)

@@ -12,7 +12,7 @@ public sealed partial class CameraCaptureForm : Form
         InitializeComponent();
         commandStep = 1;
         isConnected = true;
-        scaleX = 1.0;
+        shutterSeconds = 1.0;
         scaleY = 1.0;
         minimumLevel = -99.0;
         lastValue = -1;
@@ -35,8 +35,8 @@ public sealed partial class CameraCaptureForm : Form
         // ---------------- //
 
         // setup additional mouse events for trackbars
-        BrightnessTrackBar.MouseUp += TrackBarImageDisplayMouseUp;
-        ApertureTrackBar.MouseUp += TrackBarCameraBrightness_MouseUp;
+        BrightnessTrackBar.MouseUp += BrightnessTrackBar_MouseUp;
+        ApertureTrackBar.MouseUp += CameraTrackBar_MouseUp;
 
         // instantiate camera control
         CameraController = new CRyeNET();
@@ -89,14 +89,14 @@ public sealed partial class CameraCaptureForm : Form
         }
         // ------------------------------------- //
 
-        Do_Processing();
+        StartUp();
 
         ResolutionTrackBar.Enabled = true;
     }
 
     private int commandStep;
     private bool isConnected;
-    private double scaleX;
+    private double shutterSeconds;
     private double scaleY;
     private double minimumLevel;
     private long lastValue;

@@ -764,10 +764,10 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 		Bitmap newImageSecondStep;
 		Bitmap newImageFirstStep;
 
-		// The background mask runs only while capture is running. It subtracts a median-blurred
+		// The background mask runs only during the long exposure. It subtracts a median-blurred
 		// grey copy from the grey frame, thresholds and dilates the difference into a mask, then
 		// blends the median image inside the mask with the original outside it.
-		if (maskCheckBox.Checked == true && Running == true)
+		if (maskCheckBox.Checked == true && LongExposureOn == true)
 		{
 			median = new AForge.Imaging.Filters.Median();
 			filterGrayscale = new AForge.Imaging.Filters.Grayscale(0.2125, 0.7154, 0.0721);
@@ -894,7 +894,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 	// toward the grey weights.
 	brightnessAmount = (float) ( (255 + saturationTrackBar.Value) / 255.0f);
 
-	b = ApplySepiaMatrix(b, brightnessAmount);
+	b = ApplySaturationMatrix(b, brightnessAmount);
 
 	
 	float greySaturationAmount;
@@ -902,7 +902,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 	// darkening uniformly.
 	greySaturationAmount = (float) (0.03 * lightnessTrackBar.Value);
 	
-	b = ApplyTintMatrix(b, greySaturationAmount);
+	b = ApplyLightnessMatrix(b, greySaturationAmount);
 
 	returnImage = b;
 
@@ -915,7 +915,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 	/// Draws the image onto itself through a colour matrix, modifying and returning the same
 	/// bitmap.
 	/// </summary>
-	private Bitmap ApplyTintMatrix(Bitmap Image, float sat)
+	private Bitmap ApplyLightnessMatrix(Bitmap Image, float sat)
 	{
 		float[][] ptsArray;
         Graphics g = Graphics.FromImage(Image);
@@ -941,7 +941,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 		return Image;
 	}
 	
-	private Bitmap ApplySepiaMatrix(Bitmap Image, float val)
+	private Bitmap ApplySaturationMatrix(Bitmap Image, float val)
 	{
 
 		float mb;

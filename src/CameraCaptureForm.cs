@@ -132,9 +132,9 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
     /// defaults.
     /// </summary>
     private int FrameCount;
-    private bool Running;
+    private bool LongExposureOn;
     private int CaptureCounter;
-    private bool ImageReady;
+    private bool FrameBufferFull;
     private int retryCount;
     private byte[] lastEncodedBytes;
     private byte[] lastJpegBytes;
@@ -1440,7 +1440,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.ExposureModeTrackBar.Maximum = 1;
         this.ExposureModeTrackBar.Size = new System.Drawing.Size(136, 45);
         this.ExposureModeTrackBar.Value = 1;
-        this.ExposureModeTrackBar.MouseUp += new System.Windows.Forms.MouseEventHandler(this.TrackBarCameraBrightness_MouseUp);
+        this.ExposureModeTrackBar.MouseUp += new System.Windows.Forms.MouseEventHandler(this.CameraTrackBar_MouseUp);
         // 
         // label4
         // 
@@ -2536,21 +2536,21 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
         this.button5.Location = new System.Drawing.Point(404, 88);
         this.button5.Size = new System.Drawing.Size(90, 25);
         this.button5.Text = "Test web";
-        this.button5.Click += new System.EventHandler(this.OnUpdateClick);
+        this.button5.Click += new System.EventHandler(this.OnTestWebClick);
         // 
         // button6
         // 
         this.button6.Location = new System.Drawing.Point(500, 88);
         this.button6.Size = new System.Drawing.Size(90, 25);
         this.button6.Text = "Test FTP";
-        this.button6.Click += new System.EventHandler(this.OnRefreshClick);
+        this.button6.Click += new System.EventHandler(this.OnTestFtpClick);
         // 
         // button7
         // 
         this.button7.Location = new System.Drawing.Point(596, 88);
         this.button7.Size = new System.Drawing.Size(90, 25);
         this.button7.Text = "Test report";
-        this.button7.Click += new System.EventHandler(this.OnFetchClick);
+        this.button7.Click += new System.EventHandler(this.OnTestReportClick);
         // 
         // linkLabel1
         // 

@@ -11,7 +11,7 @@ internal sealed class ImageTools
 	/// Pixels that stand out from their neighbourhood take the median-filtered value. All other
 	/// pixels keep the source value.
 	/// </summary>
-	public static Bitmap ExtractEdges(Bitmap source, int threshold)
+	public static Bitmap RemoveHotPixels(Bitmap source, int threshold)
 	{
 		Median median = new Median();
 		Grayscale grayscale = new Grayscale(0.2125, 0.7154, 0.0721);
@@ -57,7 +57,7 @@ internal sealed class ImageTools
 	/// The mask must match the source size. Each pixel comes from exactly one part only when the
 	/// mask holds just 0 and 255.
 	/// </summary>
-	public static Bitmap ExtractEdgesFromMask(Bitmap source, Bitmap mask)
+	public static Bitmap SmoothWithinMask(Bitmap source, Bitmap mask)
 	{
 		Median median = new Median();
 		Invert invert = new Invert();
@@ -83,7 +83,7 @@ internal sealed class ImageTools
 	/// maskedReference is the reference with its dilated bright area blacked out. It is subtracted
 	/// from the blended frame.
 	/// </summary>
-	public static Bitmap ExtractEdgesWithThreshold(Bitmap source, Bitmap reference, int threshold, out Bitmap maskedReference)
+	public static Bitmap SubtractReference(Bitmap source, Bitmap reference, int threshold, out Bitmap maskedReference)
 	{
 		Grayscale grayscale = new Grayscale(0.2125, 0.7154, 0.0721);
 		Bitmap grayReference = grayscale.Apply(reference);

@@ -98,7 +98,7 @@ public class FormTests
             {
                 station.Capture();
                 modes[i] = mode.Value;
-                running[i] = station.Get<bool>("Running");
+                running[i] = station.Get<bool>("LongExposureOn");
             }
             // At or below 40 the long exposure starts; it lasts until the brightness passes 80.
             Assert.Equal(new[] { 0, 0, 1, 1 }, modes);

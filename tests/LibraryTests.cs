@@ -115,20 +115,20 @@ public class LibraryTests
         // A bright speck at (1,1) and, in its dilated 3x3 area, the dark (2,1) become the median
         // 50; the dark speck at (5,5) does not stand out and is kept.
         var specks = Make((x, y) => y == 1 && x == 1 ? Gray(200) : y == 1 && x == 2 || x == 5 && y == 5 ? Gray(0) : Gray(50));
-        var edges = ImageTools.ExtractEdges(specks, 30);
-        Assert.Equal(new[] { 50, 50, 0 }, new[] { Grey(edges, 1, 1), Grey(edges, 2, 1), Grey(edges, 5, 5) });
+        var cleaned = ImageTools.RemoveHotPixels(specks, 30);
+        Assert.Equal(new[] { 50, 50, 0 }, new[] { Grey(cleaned, 1, 1), Grey(cleaned, 2, 1), Grey(cleaned, 5, 5) });
 
         // Bright specks at (1,1) and (5,5); only the left half is masked, so only (1,1) is smoothed.
         var twoSpecks = Make((x, y) => x == y && (x == 1 || x == 5) ? Gray(200) : Gray(50));
         var mask = new Grayscale(0.2125, 0.7154, 0.0721).Apply(Make((x, y) => Gray(x < 4 ? 255 : 0)));
-        var masked = ImageTools.ExtractEdgesFromMask(twoSpecks, mask);
+        var masked = ImageTools.SmoothWithinMask(twoSpecks, mask);
         Assert.Equal(new[] { 50, 200 }, new[] { Grey(masked, 1, 1), Grey(masked, 5, 5) });
 
         // The reference is 30 except a pixel at the threshold at (1,1). Its dilated 3x3 area keeps
         // the smoothed source (100); elsewhere 30 is subtracted from the source.
         var source = Make((x, y) => x == y && (x == 1 || x == 5) ? Gray(200) : Gray(100));
         var reference = Make((x, y) => Gray(x == 1 && y == 1 ? 128 : 30));
-        var result = ImageTools.ExtractEdgesWithThreshold(source, reference, 128, out _);
+        var result = ImageTools.SubtractReference(source, reference, 128, out _);
         Assert.Equal(new[] { 100, 100, 170, 70 }, new[] { Grey(result, 1, 1), Grey(result, 2, 2), Grey(result, 5, 5), Grey(result, 3, 3) });
     }
 
