@@ -10,18 +10,18 @@ using Kaliko.ImageLibrary.Filters;
 
 public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 {
-	private string FetchWeatherHtml (bool fg)
+	private string FetchWeatherHtml (bool showResult)
 	{
 		
 		string result = string.Empty;
 		string temp;
 		string wind;
-		string wSpeed;
-		string helper;
+		string windSpeed;
+		string forecast;
 		int startIndex;
 		int startIndex2;
 		int endIndex;
-		int minutesSinceCapture;
+		int minutesSinceFetch;
 		int allowedMinutes;
 	 
 		long currentTime = DateTime.Now.Ticks;
@@ -29,10 +29,10 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 		long lastCacheTime = cacheTime.Ticks;
 
 		// Whole minutes since the last cache write, truncated toward zero; 89 seconds gives 1.
-		minutesSinceCapture = (int)TimeSpan.FromTicks(currentTime - lastCacheTime).TotalMinutes;
+		minutesSinceFetch = (int)TimeSpan.FromTicks(currentTime - lastCacheTime).TotalMinutes;
 
-		// A foreground call (fg true) always skips the cache and fetches fresh text.
-		if (!fg)
+		// A foreground call (showResult true) always skips the cache and fetches fresh text.
+		if (!showResult)
 		{
 			if (ZeroMinuteRadio.Checked)
 			{
@@ -82,7 +82,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 			// comparison is inclusive and the minutes are truncated, so the "0" setting still
 			// reuses text fetched under a minute ago, and "1" reuses it for just under two
 			// minutes.
-			if (minutesSinceCapture <= allowedMinutes)
+			if (minutesSinceFetch <= allowedMinutes)
 			{
 				return cachedResult; 
             }
@@ -92,10 +92,10 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 			result = string.Empty;
 			temp = "";
 			wind = "";
-			wSpeed = ""; 
-			helper = "";
+			windSpeed = ""; 
+			forecast = "";
 
-			string fileName_Loc = string.Format(@"http://sensors.example/api.php?APIKEY=<SENSOR_API_KEY>&Operation=get&NodeID={0}", Uri.EscapeDataString(this.SensorNodeIdBox.Text));
+			string url = string.Format(@"http://sensors.example/api.php?APIKEY=<SENSOR_API_KEY>&Operation=get&NodeID={0}", Uri.EscapeDataString(this.SensorNodeIdBox.Text));
 
 			Chilkat.Http http = new Chilkat.Http();
 			bool success = http.UnlockComponent("<CHILKAT_HTTP_UNLOCK_CODE>");
@@ -108,17 +108,17 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 				return result;
 			}
 
-			string websiteData_Loc;
+			string websiteData;
 			try
 			{
 				//Assign source code to websiteData 
-				websiteData_Loc = http.QuickGetStr(fileName_Loc);
+				websiteData = http.QuickGetStr(url);
 			}
     
 			catch
 			{
 
-				if (fg == true)
+				if (showResult == true)
 				{
 					MessageBox.Show("Unable to Connect - Please try again.");
 				}
@@ -130,9 +130,9 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 			{ 				
 
 				//If cannot connect
-				if (websiteData_Loc.Length == 0)
+				if (websiteData.Length == 0)
 				{
-					if (fg == true)
+					if (showResult == true)
 					{
 						MessageBox.Show("Unable to Connect - Please try again.");
 					}
@@ -146,14 +146,14 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 				{
 					// If "C2" is absent, IndexOf returns -1, the next search starts at 0 and the
 					// check below skips the value.
-					startIndex = websiteData_Loc.IndexOf("C2");
-					startIndex2 = websiteData_Loc.IndexOf("V_TEMP", Math.Max(startIndex, 0));
+					startIndex = websiteData.IndexOf("C2");
+					startIndex2 = websiteData.IndexOf("V_TEMP", Math.Max(startIndex, 0));
 
 					if (startIndex > 0 && startIndex2 > 0)
 					{
 						// The value is taken at a fixed offset of 30 characters past the marker
 						// and is always 5 characters long.
-						temp = websiteData_Loc.Substring(startIndex2 + 30 , 5);
+						temp = websiteData.Substring(startIndex2 + 30 , 5);
 					}
 
                    
@@ -167,52 +167,52 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 				//Get Wind Direction Source code data
 				if (WebWindCheckBox.Checked == true)
 				{
-					startIndex = websiteData_Loc.IndexOf("ax15");
-					startIndex2 = websiteData_Loc.IndexOf("V_TEMP", Math.Max(startIndex, 0));
+					startIndex = websiteData.IndexOf("ax15");
+					startIndex2 = websiteData.IndexOf("V_TEMP", Math.Max(startIndex, 0));
 					
 					// Wind text runs from 31 characters past the marker up to the next "H1"; if
 					// "H1" comes sooner, the negative length throws into the catch below.
-					endIndex = websiteData_Loc.IndexOf("H1", Math.Max(startIndex2, 0));
+					endIndex = websiteData.IndexOf("H1", Math.Max(startIndex2, 0));
 
 					if (startIndex > 0 && startIndex2 > 0)
 					{
-						wind = websiteData_Loc.Substring(startIndex2 + 31, (endIndex - startIndex2 - 31));
+						wind = websiteData.Substring(startIndex2 + 31, (endIndex - startIndex2 - 31));
 						wind = wind.Replace("&nbsp;", " ");
 						wind = wind.Trim();
 					}
                     result += " " + wind; 
 
-					startIndex = websiteData_Loc.IndexOf("ax3");
-					startIndex2 = websiteData_Loc.IndexOf("V_TEMP", Math.Max(startIndex, 0));
-					endIndex = websiteData_Loc.IndexOf("H1", Math.Max(startIndex2, 0));
+					startIndex = websiteData.IndexOf("ax3");
+					startIndex2 = websiteData.IndexOf("V_TEMP", Math.Max(startIndex, 0));
+					endIndex = websiteData.IndexOf("H1", Math.Max(startIndex2, 0));
 
 					if (startIndex > 0 && startIndex2 > 0)
 					{
-						wSpeed = websiteData_Loc.Substring(startIndex2 + 31, (endIndex - startIndex2 - 31));
-						wSpeed = wSpeed.Replace("&nbsp;", " ");
-						wSpeed = wSpeed.Trim();
+						windSpeed = websiteData.Substring(startIndex2 + 31, (endIndex - startIndex2 - 31));
+						windSpeed = windSpeed.Replace("&nbsp;", " ");
+						windSpeed = windSpeed.Trim();
 					}
 
-					result += " " + wSpeed;
+					result += " " + windSpeed;
 
 				}
 				
 				//Get Next Weather Source code data
 				if (WebForecastCheckBox.Checked == true)
 				{
-					startIndex = websiteData_Loc.IndexOf("Next24Hrs");
-					startIndex2 = websiteData_Loc.IndexOf("V_TEMP", Math.Max(startIndex, 0));
+					startIndex = websiteData.IndexOf("Next24Hrs");
+					startIndex2 = websiteData.IndexOf("V_TEMP", Math.Max(startIndex, 0));
 
 					if (startIndex > 0 && startIndex2 > 0)
 					{
 						char[] removeStrings = new char[]{'/', ' ', 't', 'd', '<', '>'};
 						// Takes the 8 characters ending one past the start of the marker, then
 						// trims tag and slash characters from both ends.
-						helper = websiteData_Loc.Substring(startIndex2 - 7, 8);
-						helper = helper.Trim(removeStrings);
+						forecast = websiteData.Substring(startIndex2 - 7, 8);
+						forecast = forecast.Trim(removeStrings);
 					}
 
-					result += " W: " + helper + "!";
+					result += " W: " + forecast + "!";
 
 				}
 
@@ -342,7 +342,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 				}
 
 
-				if (fg == true)
+				if (showResult == true)
 				{
 					MessageBox.Show(result);
 					cachedResult = result;
@@ -361,7 +361,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 
 			catch 
 			{
-				if (fg == true)
+				if (showResult == true)
 				{
 					MessageBox.Show("Unable to Connect - Please try again.");
 				}
@@ -384,14 +384,14 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 	/// Reads the sensor text from a remote file over FTP. It follows the same caching rules as
 	/// FetchWeatherHtml, and every early return after Connect disconnects first.
 	/// </summary>
-	private string FetchWeatherFromFtp(bool fg)
+	private string FetchWeatherFromFtp(bool showResult)
 	{
 		string result = string.Empty;
 		int startIndex;
 		int endIndex;
 		string temp;
 		Chilkat.Ftp2 ftp = new Chilkat.Ftp2();
-		int minutesSinceCapture;
+		int minutesSinceFetch;
 		int allowedMinutes;
 		bool success;
 
@@ -399,9 +399,9 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 	  
 		long lastCacheTime = cacheTime.Ticks;
 
-		minutesSinceCapture = (int)TimeSpan.FromTicks(currentTime - lastCacheTime).TotalMinutes;
+		minutesSinceFetch = (int)TimeSpan.FromTicks(currentTime - lastCacheTime).TotalMinutes;
 
-		if (!fg)
+		if (!showResult)
 		{
 			if (ZeroMinuteRadio.Checked)
 			{
@@ -447,7 +447,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 				}
 			}
 			
-			if (minutesSinceCapture <= allowedMinutes)
+			if (minutesSinceFetch <= allowedMinutes)
 			{
 				return cachedResult; 
             }
@@ -503,7 +503,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 			{
 				ftp.Disconnect();
 				
-				if (fg == true)
+				if (showResult == true)
 				{
 					MessageBox.Show("Unable to Connect - Please try again.");
 				}
@@ -704,7 +704,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 				}
 			}
 
-            if (fg == true)
+            if (showResult == true)
 			{
 				MessageBox.Show(result);
 				cachedResult = result;
@@ -716,8 +716,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 				cacheTime = DateTime.Now;
 			}
         	
-			ftp
-			.Disconnect();
+			ftp.Disconnect();
 
 
 	}
@@ -725,7 +724,7 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 		{
 			ftp.Disconnect();
 
-			if (fg == true)
+			if (showResult == true)
 			{
 				MessageBox.Show("Unable to Connect - Please try again.");
 			}
@@ -744,25 +743,22 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 	
 	private Bitmap ProcessImage (Bitmap b)
 	{
-		AForge.Imaging.Filters.Threshold ft;
-		AForge.Imaging.Filters.ApplyMask am;
+		AForge.Imaging.Filters.Threshold thresholdFilter;
+		AForge.Imaging.Filters.ApplyMask applyMask;
 		AForge.Imaging.Filters.Subtract subtract;
-		Bitmap cloneTrunk;
-        Bitmap returnImage;
 		AForge.Imaging.Filters.Grayscale filterGrayscale;
 		AForge.Imaging.Filters.Add add;
 		AForge.Imaging.Filters.Median median;
-		Bitmap backImageMedian;
-		Bitmap secondCloneGrayscale;
-		Bitmap firstCloneGrayscale;
+		Bitmap smoothed;
+		Bitmap smoothedGray;
+		Bitmap sourceGray;
 		AForge.Imaging.Filters.Invert filterInvert;
 		AForge.Imaging.Filters.Dilatation3x3 filterDilatation;
-        Bitmap dilatationImage;
-		Bitmap invertedMaskImage;
-		Bitmap carTrunk;
-		Bitmap mask;
-		Bitmap newImageSecondStep;
-		Bitmap newImageFirstStep;
+        Bitmap mask;
+		Bitmap smoothedPart;
+		Bitmap originalPart;
+		Bitmap invertedMask;
+		Bitmap difference;
 
 		// The background mask runs only during the long exposure. It subtracts a median-blurred
 		// grey copy from the grey frame, thresholds and dilates the difference into a mask, then
@@ -771,142 +767,129 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 		{
 			median = new AForge.Imaging.Filters.Median();
 			filterGrayscale = new AForge.Imaging.Filters.Grayscale(0.2125, 0.7154, 0.0721);
-			ft = new AForge.Imaging.Filters.Threshold((int) MaskThresholdBox.Value);
+			thresholdFilter = new AForge.Imaging.Filters.Threshold((int) MaskThresholdBox.Value);
 			filterInvert = new AForge.Imaging.Filters.Invert();
-			add = new AForge.Imaging.Filters.Add();
 			filterDilatation = new AForge.Imaging.Filters.Dilatation3x3();
 			
-			backImageMedian = median.Apply(b);
+			smoothed = median.Apply(b);
 		
-			secondCloneGrayscale = filterGrayscale.Apply(backImageMedian);
-			firstCloneGrayscale = filterGrayscale.Apply(b);
+			smoothedGray = filterGrayscale.Apply(smoothed);
+			sourceGray = filterGrayscale.Apply(b);
 
-			subtract = new AForge.Imaging.Filters.Subtract(secondCloneGrayscale);
-			newImageFirstStep = subtract.Apply(firstCloneGrayscale);
+			subtract = new AForge.Imaging.Filters.Subtract(smoothedGray);
+			difference = subtract.Apply(sourceGray);
 			
-			dilatationImage = ft.Apply(newImageFirstStep);
-			Bitmap thresholdImage = dilatationImage;
-			dilatationImage = filterDilatation.Apply(dilatationImage);
+			Bitmap thresholded = thresholdFilter.Apply(difference);
+			mask = filterDilatation.Apply(thresholded);
 
-			newImageSecondStep = filterInvert.Apply(dilatationImage);
+			invertedMask = filterInvert.Apply(mask);
 			
-			cloneTrunk = newImageSecondStep;
+			applyMask = new AForge.Imaging.Filters.ApplyMask(mask);
+            smoothedPart = applyMask.Apply(smoothed);
 			
-			am = new AForge.Imaging.Filters.ApplyMask(dilatationImage);
-            carTrunk = am.Apply(backImageMedian);
-			
-			invertedMaskImage = cloneTrunk;
-			
-			am = new AForge.Imaging.Filters.ApplyMask(invertedMaskImage);
+			applyMask = new AForge.Imaging.Filters.ApplyMask(invertedMask);
             
-            mask = am.Apply(b);
+            originalPart = applyMask.Apply(b);
 			
-			add = new AForge.Imaging.Filters.Add(carTrunk);
+			add = new AForge.Imaging.Filters.Add(smoothedPart);
 			
-			b = add.Apply(mask);
-			backImageMedian.Dispose();
-			secondCloneGrayscale.Dispose();
-			firstCloneGrayscale.Dispose();
-			newImageFirstStep.Dispose();
-			thresholdImage.Dispose();
-			dilatationImage.Dispose();
-			newImageSecondStep.Dispose();
-			carTrunk.Dispose();
+			b = add.Apply(originalPart);
+			smoothed.Dispose();
+			smoothedGray.Dispose();
+			sourceGray.Dispose();
+			difference.Dispose();
+			thresholded.Dispose();
 			mask.Dispose();
+			invertedMask.Dispose();
+			smoothedPart.Dispose();
+			originalPart.Dispose();
 		}
 		
 
-	double contrastValue;
+	double sharpness;
 
 	// The track bar is scaled by 10, so 15 gives 1.5; sharpening runs only above 1.0.
-	contrastValue = sharpenTrackBar.Value / 10.0;
+	sharpness = sharpenTrackBar.Value / 10.0;
 	
-	double contrastFilterValue;
+	double edgeWeight;
 	// The centre weight is c and the four edge weights are -(c-1)/4, so the kernel sums to 1 and
 	// brightness is kept. For c=1.5 the edges are each -0.125.
-	contrastFilterValue = (contrastValue - 1) / 4;
+	edgeWeight = (sharpness - 1) / 4;
 	
-	ConvolutionKernel contrastIR = new ConvolutionKernel();
-	contrastIR.ci = 0;
-	contrastIR.cj = -contrastFilterValue;
-	contrastIR.ck = 0;
-	contrastIR.cl = -contrastFilterValue;
-	contrastIR.cm = contrastValue;
-	contrastIR.cn = -contrastFilterValue;
+	ConvolutionKernel sharpenKernel = new ConvolutionKernel();
+	sharpenKernel.TopLeft = 0;
+	sharpenKernel.Top = -edgeWeight;
+	sharpenKernel.TopRight = 0;
+	sharpenKernel.Left = -edgeWeight;
+	sharpenKernel.Center = sharpness;
+	sharpenKernel.Right = -edgeWeight;
 	
-    contrastIR.co = 0;
-	contrastIR.cp = -contrastFilterValue;
-	contrastIR.cq = 0;
+    sharpenKernel.BottomLeft = 0;
+	sharpenKernel.Bottom = -edgeWeight;
+	sharpenKernel.BottomRight = 0;
 	
-	contrastIR.cr = 1;
-	contrastIR.cs = 0;
+	sharpenKernel.Divisor = 1;
+	sharpenKernel.Offset = 0;
 
 
-	double sharpenValue;
-	if (contrastValue > 1)
+	double sharpenAmount;
+	if (sharpness > 1)
 		{
 		if (sharpenCheckBox.Checked == true)
 		{
             
             
-            sharpenValue = Convert.ToDouble(sharpenAmountBox.Value);
+            sharpenAmount = Convert.ToDouble(sharpenAmountBox.Value);
 			
-			int sharpenThresh;
-            sharpenThresh = (int) unsharpThresholdBox.Value;
+			int sharpenThreshold;
+            sharpenThreshold = (int) unsharpThresholdBox.Value;
 			
-            KalikoImage im = null;
 			 MemoryStream ms;
-            Image returnImageData;
             
-            im = new KalikoImage(b);
-            // The radius grows with contrast: (c-1)*1.2, so c=1.5 gives 0.6.
-            im.ApplyFilter(new UnsharpMaskFilter((float)sharpenValue, (float)((contrastValue - 1) * 1.2), (int)sharpenThresh));
+            KalikoImage kalikoImage = new KalikoImage(b);
+            // The radius grows with sharpness: (c-1)*1.2, so c=1.5 gives 0.6.
+            kalikoImage.ApplyFilter(new UnsharpMaskFilter((float)sharpenAmount, (float)((sharpness - 1) * 1.2), sharpenThreshold));
 			ms = new MemoryStream();
 			
 			// The filtered image is round-tripped through a BMP stream to get a System.Drawing
 			// image. The stream must stay open while the Bitmap lives, which is why it is not
 			// disposed.
-			im.SaveBmp(ms);
+			kalikoImage.SaveBmp(ms);
 			ms.Position = 0L;
 
                        
-            returnImageData = System.Drawing.Image.FromStream(ms);
-       
-		    
-            b = (Bitmap) returnImageData;
+            b = (Bitmap) System.Drawing.Image.FromStream(ms);
         
 		}
 			else
 		{
-			b = ApplyConvolution(b, contrastIR);                            
+			b = ApplyConvolution(b, sharpenKernel);                            
 		}
 	}
 
-	float negativeBrightnessAmount;
-	// Each exposure step scales RGB by 3%; a value of -10 gives 0.7.
-	negativeBrightnessAmount = (1.0f + (float) (0.03 * exposureTrackBar.Value));
-	
-	b = ApplyBrightnessMatrix(b, negativeBrightnessAmount );
-
-	
 	float brightnessAmount;
-	// A value of 0 gives 1, which is the identity for the sepia matrix; negative values move
-	// toward the grey weights.
-	brightnessAmount = (float) ( (255 + saturationTrackBar.Value) / 255.0f);
-
-	b = ApplySaturationMatrix(b, brightnessAmount);
+	// Each exposure step scales RGB by 3%; a value of -10 gives 0.7.
+	brightnessAmount = (1.0f + (float) (0.03 * exposureTrackBar.Value));
+	
+	b = ApplyBrightnessMatrix(b, brightnessAmount );
 
 	
-	float greySaturationAmount;
+	float saturationAmount;
+	// A value of 0 gives 1, which is the identity for the saturation matrix; negative values move
+	// toward the grey weights.
+	saturationAmount = (255 + saturationTrackBar.Value) / 255.0f;
+
+	b = ApplySaturationMatrix(b, saturationAmount);
+
+	
+	float lightnessAmount;
 	// The offset row adds 0.03*value to R, G and B equally on the 0..1 scale, lightening or
 	// darkening uniformly.
-	greySaturationAmount = (float) (0.03 * lightnessTrackBar.Value);
+	lightnessAmount = (float) (0.03 * lightnessTrackBar.Value);
 	
-	b = ApplyLightnessMatrix(b, greySaturationAmount);
+	b = ApplyLightnessMatrix(b, lightnessAmount);
 
-	returnImage = b;
-
-	return returnImage;
+	return b;
 	
 	
 	}
@@ -915,10 +898,10 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 	/// Draws the image onto itself through a colour matrix, modifying and returning the same
 	/// bitmap.
 	/// </summary>
-	private Bitmap ApplyLightnessMatrix(Bitmap Image, float sat)
+	private Bitmap ApplyLightnessMatrix(Bitmap image, float lightness)
 	{
 		float[][] ptsArray;
-        Graphics g = Graphics.FromImage(Image);
+        Graphics g = Graphics.FromImage(image);
 		System.Drawing.Imaging.ImageAttributes attributes;
 		attributes = new System.Drawing.Imaging.ImageAttributes();
 
@@ -928,46 +911,46 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 		ptsArray[1] = new float[]{0, 1, 0, 0, 0};
 		ptsArray[2] = new float[]{0,0,1,0,0};
 		ptsArray[3] = new float[]{0,0,0,1,0};
-		ptsArray[4] = new float[]{sat,sat,sat,0,1};
+		ptsArray[4] = new float[]{lightness,lightness,lightness,0,1};
 		
 		System.Drawing.Imaging.ColorMatrix clrMatrix;
 	
 		clrMatrix = new System.Drawing.Imaging.ColorMatrix(ptsArray);
 		attributes.SetColorMatrix(clrMatrix); 
-		g.DrawImage(Image, new Rectangle(0, 0, Image.Width, Image.Height), 0, 0, Image.Width, Image.Height, GraphicsUnit.Pixel,attributes); 
+		g.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel,attributes); 
 		g.Dispose();
 		attributes.Dispose();
 		
-		return Image;
+		return image;
 	}
 	
-	private Bitmap ApplySaturationMatrix(Bitmap Image, float val)
+	private Bitmap ApplySaturationMatrix(Bitmap image, float saturation)
 	{
 
-		float mb;
+		float greyShare;
 		float red;
 		float green;
 		float blue;
 		System.Drawing.Imaging.ImageAttributes att;
 		
-		// These are luminance weights. val=1 gives the identity, and val=0 gives full greyscale
+		// These are luminance weights. saturation=1 gives the identity, and 0 gives full greyscale
 		// with each channel equal to the weighted sum.
-		mb = (float) (1 - val);
-		red = 0.3086f * mb;
-		green = 0.6094f * mb;
-		blue = 0.0820f * mb;
+		greyShare = 1 - saturation;
+		red = 0.3086f * greyShare;
+		green = 0.6094f * greyShare;
+		blue = 0.0820f * greyShare;
 
 		float[][] mat;
 
 		mat = new float[5][];
-		mat[0] = new float[]{red + val, red, red, 0, 0};
-		mat[1] = new float[]{green , green + val, green, 0, 0};
-		mat[2] = new float[]{blue, blue, blue + val, 0, 0};
+		mat[0] = new float[]{red + saturation, red, red, 0, 0};
+		mat[1] = new float[]{green , green + saturation, green, 0, 0};
+		mat[2] = new float[]{blue, blue, blue + saturation, 0, 0};
 		mat[3] = new float[]{0, 0, 0, 1, 0};
 		mat[4] = new float[]{0, 0, 0, 0, 1};
 
 		System.Drawing.Graphics gh;
-		gh = System.Drawing.Graphics.FromImage(Image);
+		gh = System.Drawing.Graphics.FromImage(image);
 		
 		System.Drawing.Imaging.ColorMatrix ma;
 		ma = new System.Drawing.Imaging.ColorMatrix(mat);
@@ -977,23 +960,23 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 
 
 	  
-		gh.DrawImage(Image, new Rectangle(0, 0, Image.Width, Image.Height), 0, 0, Image.Width, Image.Height, GraphicsUnit.Pixel, att);
+		gh.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, att);
 		gh.Dispose();
 		att.Dispose();
 
-		return Image;
+		return image;
 
 	}
 	
-	private Bitmap ApplyBrightnessMatrix(Bitmap Image, float Bri)
+	private Bitmap ApplyBrightnessMatrix(Bitmap image, float brightness)
 	{
 		float[][] mtx;
-		Graphics g = System.Drawing.Graphics.FromImage(Image);
+		Graphics g = System.Drawing.Graphics.FromImage(image);
 
 		mtx = new float[5][];
-		mtx[0] = new float[]{Bri, 0, 0, 0, 0};
-		mtx[1] = new float[]{0, Bri, 0, 0, 0};
-		mtx[2] = new float[]{0, 0, Bri, 0, 0};
+		mtx[0] = new float[]{brightness, 0, 0, 0, 0};
+		mtx[1] = new float[]{0, brightness, 0, 0, 0};
+		mtx[2] = new float[]{0, 0, brightness, 0, 0};
 		mtx[3] = new float[]{0, 0, 0, 1, 0};
 		// The tiny offset adds 0.001 on the 0..1 scale, about a quarter of a level per channel.
 		mtx[4] = new float[]{.001f,.001f,.001f, 0, 1};
@@ -1004,10 +987,10 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 		cmtx = new System.Drawing.Imaging.ColorMatrix(mtx);
 		att = new System.Drawing.Imaging.ImageAttributes();
 		att.SetColorMatrix(cmtx);
-		g.DrawImage(Image, new Rectangle(0, 0, Image.Width, Image.Height), 0, 0, Image.Width, Image.Height, GraphicsUnit.Pixel, att);
+		g.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, att);
 		g.Dispose();
 		att.Dispose();
-		return Image;
+		return image;
 	}
 
 	/// <summary>
@@ -1015,14 +998,14 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 	/// ones. The one-pixel border is left unchanged, and both bitmaps are locked as 24bpp, so bytes
 	/// run B,G,R.
 	/// </summary>
-	public unsafe Bitmap ApplyConvolution(Bitmap Image, ConvolutionKernel Corrections)
+	public unsafe Bitmap ApplyConvolution(Bitmap image, ConvolutionKernel kernel)
 	{
 		double Answer;
 
-		Bitmap copy = (Bitmap) Image.Clone();
+		Bitmap copy = (Bitmap) image.Clone();
 
-		BitmapData BmpData1 = Image.LockBits(
-			new Rectangle(0, 0, Image.Width, Image.Height),
+		BitmapData BmpData1 = image.LockBits(
+			new Rectangle(0, 0, image.Width, image.Height),
 			ImageLockMode.ReadWrite,
 			PixelFormat.Format24bppRgb);
 		BitmapData BmpData2 = copy.LockBits(
@@ -1037,9 +1020,9 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 		byte* pSCR = (byte*) (void*) SrcScan0;
 		// Skips the two unprocessed pixels at the end of a row plus the stride padding, moving to
 		// the next row's start. Width 100 with stride 300 gives 300+6-300=6.
-		int OffSet = Stride + 6 - Image.Width * 3;
-		int Width = Image.Width - 2;
-		int Height = Image.Height - 2;
+		int OffSet = Stride + 6 - image.Width * 3;
+		int Width = image.Width - 2;
+		int Height = image.Height - 2;
 		int Y;
 		int X;
 
@@ -1047,13 +1030,13 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 		{
 			for (X = 0; X < Width; ++X)
 			{
-				// Results are divided by cr and offset by cs, then clamped to 0..255 before
+				// Results are divided by Divisor and offset by Offset, then clamped to 0..255 before
 				// writing to the centre pixel.
-				Answer = ((pSCR[2] * Corrections.ci) + (pSCR[5] * Corrections.cj) +
-					(pSCR[8] * Corrections.ck) + (pSCR[2 + Stride] * Corrections.cl) +
-					(pSCR[5 + Stride] * Corrections.cm) + (pSCR[8 + Stride] * Corrections.cn) +
-					(pSCR[2 + Stride2] * Corrections.co) + (pSCR[5 + Stride2] * Corrections.cp) +
-					(pSCR[8 + Stride2] * Corrections.cq)) / Corrections.cr + Corrections.cs;
+				Answer = ((pSCR[2] * kernel.TopLeft) + (pSCR[5] * kernel.Top) +
+					(pSCR[8] * kernel.TopRight) + (pSCR[2 + Stride] * kernel.Left) +
+					(pSCR[5 + Stride] * kernel.Center) + (pSCR[8 + Stride] * kernel.Right) +
+					(pSCR[2 + Stride2] * kernel.BottomLeft) + (pSCR[5 + Stride2] * kernel.Bottom) +
+					(pSCR[8 + Stride2] * kernel.BottomRight)) / kernel.Divisor + kernel.Offset;
 
 				if (Answer < 0)
 					Answer = 0;
@@ -1062,11 +1045,11 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 
 				p[5 + Stride] = (byte) Answer;
 
-				Answer = ((pSCR[1] * Corrections.ci) + (pSCR[4] * Corrections.cj) +
-					(pSCR[7] * Corrections.ck) + (pSCR[1 + Stride] * Corrections.cl) +
-					(pSCR[4 + Stride] * Corrections.cm) + (pSCR[7 + Stride] * Corrections.cn) +
-					(pSCR[1 + Stride2] * Corrections.co) + (pSCR[4 + Stride2] * Corrections.cp) +
-					(pSCR[7 + Stride2] * Corrections.cq)) / Corrections.cr + Corrections.cs;
+				Answer = ((pSCR[1] * kernel.TopLeft) + (pSCR[4] * kernel.Top) +
+					(pSCR[7] * kernel.TopRight) + (pSCR[1 + Stride] * kernel.Left) +
+					(pSCR[4 + Stride] * kernel.Center) + (pSCR[7 + Stride] * kernel.Right) +
+					(pSCR[1 + Stride2] * kernel.BottomLeft) + (pSCR[4 + Stride2] * kernel.Bottom) +
+					(pSCR[7 + Stride2] * kernel.BottomRight)) / kernel.Divisor + kernel.Offset;
 				if (Answer < 0)
 					Answer = 0;
 				if (Answer > 255)
@@ -1074,11 +1057,11 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 
 				p[4 + Stride] = (byte) Answer;
 
-				Answer = ((pSCR[0] * Corrections.ci) + (pSCR[3] * Corrections.cj) +
-					(pSCR[6] * Corrections.ck) + (pSCR[0 + Stride] * Corrections.cl) +
-					(pSCR[3 + Stride] * Corrections.cm) + (pSCR[6 + Stride] * Corrections.cn) +
-					(pSCR[0 + Stride2] * Corrections.co) + (pSCR[3 + Stride2] * Corrections.cp) +
-					(pSCR[6 + Stride2] * Corrections.cq)) / Corrections.cr + Corrections.cs;
+				Answer = ((pSCR[0] * kernel.TopLeft) + (pSCR[3] * kernel.Top) +
+					(pSCR[6] * kernel.TopRight) + (pSCR[0 + Stride] * kernel.Left) +
+					(pSCR[3 + Stride] * kernel.Center) + (pSCR[6 + Stride] * kernel.Right) +
+					(pSCR[0 + Stride2] * kernel.BottomLeft) + (pSCR[3 + Stride2] * kernel.Bottom) +
+					(pSCR[6 + Stride2] * kernel.BottomRight)) / kernel.Divisor + kernel.Offset;
 				if (Answer < 0)
 					Answer = 0;
 				if (Answer > 255)
@@ -1094,11 +1077,11 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
 			p += OffSet;
 			pSCR += OffSet;
 		}
-		Image.UnlockBits(BmpData1);
+		image.UnlockBits(BmpData1);
 		copy.UnlockBits(BmpData2);
 		copy.Dispose();
 
-		return Image;
+		return image;
 	}
 
 }

@@ -1,18 +1,18 @@
 /// <summary>
-/// A 3x3 kernel for CameraCaptureForm.ApplyConvolution: ci..cq are the weights row by row, cr the
-/// divisor and cs the offset added after dividing.
+/// A 3x3 kernel for CameraCaptureForm.ApplyConvolution: nine weights row by row, the divisor and
+/// the offset added after dividing.
 /// </summary>
 public sealed class ConvolutionKernel
 {
-	public double ci;
-	public double cj;
-	public double ck;
-	public double cl;
-	public double cm;
-	public double cn;
-	public double co;
-	public double cp;
-	public double cq;
-	public double cr;
-	public double cs;
+	public double TopLeft;
+	public double Top;
+	public double TopRight;
+	public double Left;
+	public double Center;
+	public double Right;
+	public double BottomLeft;
+	public double Bottom;
+	public double BottomRight;
+	public double Divisor;
+	public double Offset;
 }

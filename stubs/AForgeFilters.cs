@@ -145,10 +145,6 @@ namespace AForge.Imaging.Filters
     {
         private readonly Bitmap overlay;
 
-        public Add()
-        {
-        }
-
         public Add(Bitmap overlay)
         {
             this.overlay = overlay;
@@ -156,10 +152,6 @@ namespace AForge.Imaging.Filters
 
         public Bitmap Apply(Bitmap image)
         {
-            if (overlay == null)
-            {
-                return PixelData.Read(image).ToBitmap();
-            }
             return PixelData.Combine(image, overlay, (a, b) => Math.Min(255, a + b));
         }
     }

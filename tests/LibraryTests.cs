@@ -136,7 +136,7 @@ public class LibraryTests
     public void SharpenKernelSteepensAStepAndKeepsTheBorder()
     {
         const double c = 1.5;
-        var kernel = new ConvolutionKernel { cm = c, cj = -(c - 1) / 4, cl = -(c - 1) / 4, cn = -(c - 1) / 4, cp = -(c - 1) / 4, cr = 1 };
+        var kernel = new ConvolutionKernel { Center = c, Top = -(c - 1) / 4, Left = -(c - 1) / 4, Right = -(c - 1) / 4, Bottom = -(c - 1) / 4, Divisor = 1 };
         var form = (CameraCaptureForm)FormatterServices.GetUninitializedObject(typeof(CameraCaptureForm));
         var image = form.ApplyConvolution(Make((x, y) => x < 4 ? C(40, 0, 120) : C(200, 250, 160)), kernel);
 
