@@ -11,38 +11,38 @@ public sealed partial class CameraCaptureForm : Form
 	private Bitmap DrawCaption(Bitmap bmp)
 	{
 		Size size = new Size();
-		string text = string.Empty;
+		string caption = string.Empty;
 		// Counts caption lines. Each part that adds a line of text raises it by one. Both the band
 		// height and the text position are derived from it.
-		float num = 0f;
-		string[] array = new string[2];
-		string text2 = string.Empty;
+		float lineCount = 0f;
+		string[] readings = new string[2];
+		string prefix = string.Empty;
 		// The font size box must hold a number; any other text makes Convert.ToSingle throw before
 		// anything is drawn.
-		float num2 = Convert.ToSingle(this.FontSizeBox.Text);
-		string text3 = string.Empty;
-		string text4 = string.Empty;
+		float fontSize = Convert.ToSingle(this.FontSizeBox.Text);
+		string dateText = string.Empty;
+		string lineBreak = string.Empty;
 		if (this.PrefixDateCheckBox.Checked)
 		{
-			text2 = this.PrefixBox.Text;
-			text4 = ResourceStrings.LookupString(-1065948418);
-			num += 1f;
+			prefix = this.PrefixBox.Text;
+			lineBreak = ResourceStrings.LookupString(-1065948418);
+			lineCount += 1f;
 			if (this.CustomDateCheck.Checked)
 			{
 				try
 				{
 					// An invalid custom format throws FormatException; the default date format is
 					// then used so a picture still gets a date.
-					text3 = DateTime.Now.ToString(this.DateFormatBox.Text);
+					dateText = DateTime.Now.ToString(this.DateFormatBox.Text);
 				}
 				catch
 				{
-					text3 = DateTime.Now.ToString();
+					dateText = DateTime.Now.ToString();
 				}
 			}
 			else
 			{
-				text3 = DateTime.Now.ToString();
+				dateText = DateTime.Now.ToString();
 			}
 		}
 		if (!this.StatusCheck.Checked)
@@ -54,136 +54,136 @@ public sealed partial class CameraCaptureForm : Form
 			if (this.PrimaryReadingsCheckBox.Checked)
 			{
 				// When both boxes are checked, the primary readings win.
-				array = this.ReadPrimaryReadings();
+				readings = this.ReadPrimaryReadings();
 			}
 			else if (this.SecondaryReadingsCheckBox.Checked)
 			{
-				array = this.ReadSecondaryReadings();
+				readings = this.ReadSecondaryReadings();
 			}
 			// A reading whose text contains the marker string is left out of the caption. Each of
 			// the four branches covers one combination of the two readings; when both are marked,
 			// only prefix and date remain.
-			if (!array[1].Contains(ResourceStrings.LookupString(-1065948466)) && array[0].Contains(ResourceStrings.LookupString(-1065948466)))
+			if (!readings[1].Contains(ResourceStrings.LookupString(-1065948466)) && readings[0].Contains(ResourceStrings.LookupString(-1065948466)))
 			{
-				text = string.Concat(new object[]
+				caption = string.Concat(new object[]
 				{
-					text2,
+					prefix,
 					ResourceStrings.LookupString(-1065948454),
-					text3,
+					dateText,
 					ResourceStrings.LookupString(-1065948464),
 					this.FirstValueBox.Text,
-					array[1],
+					readings[1],
 					'°',
 					ResourceStrings.LookupString(-1065947726)
 				});
 			}
-			else if (array[1].Contains(ResourceStrings.LookupString(-1065948466)) && !array[0].Contains(ResourceStrings.LookupString(-1065948466)))
+			else if (readings[1].Contains(ResourceStrings.LookupString(-1065948466)) && !readings[0].Contains(ResourceStrings.LookupString(-1065948466)))
 			{
-				text = string.Concat(new object[]
+				caption = string.Concat(new object[]
 				{
-					text2,
+					prefix,
 					ResourceStrings.LookupString(-1065948454),
-					text3,
+					dateText,
 					ResourceStrings.LookupString(-1065948464),
 					this.SecondValueBox.Text,
-					array[0],
+					readings[0],
 					'°',
 					ResourceStrings.LookupString(-1065947726)
 				});
 			}
-			else if (!array[1].Contains(ResourceStrings.LookupString(-1065948466)) && !array[0].Contains(ResourceStrings.LookupString(-1065948466)))
+			else if (!readings[1].Contains(ResourceStrings.LookupString(-1065948466)) && !readings[0].Contains(ResourceStrings.LookupString(-1065948466)))
 			{
-				text = string.Concat(new object[]
+				caption = string.Concat(new object[]
 				{
-					text2,
+					prefix,
 					ResourceStrings.LookupString(-1065948454),
-					text3,
+					dateText,
 					ResourceStrings.LookupString(-1065948464),
 					this.FirstValueBox.Text,
-					array[1],
+					readings[1],
 					'°',
 					ResourceStrings.LookupString(-1065948498),
 					this.SecondValueBox.Text,
-					array[0],
+					readings[0],
 					'°',
 					ResourceStrings.LookupString(-1065947726)
 				});
 			}
 			else
 			{
-				text = text2 + ResourceStrings.LookupString(-1065948454) + text3 + ResourceStrings.LookupString(-1065948485);
+				caption = prefix + ResourceStrings.LookupString(-1065948454) + dateText + ResourceStrings.LookupString(-1065948485);
 			}
 		}
 		else if (this.FtpWeatherCheckBox.Checked)
 		{
-			text = string.Concat(new string[]
+			caption = string.Concat(new string[]
 			{
-				text2,
+				prefix,
 				ResourceStrings.LookupString(-1065948532),
-				text3,
-				text4,
+				dateText,
+				lineBreak,
 				this.FetchWeatherFromFtp(false)
 			});
-			num += 1f;
+			lineCount += 1f;
 		}
 		else if (this.WebTemperatureCheckBox.Checked || this.WebWindCheckBox.Checked || this.WebForecastCheckBox.Checked)
 		{
-			text = string.Concat(new string[]
+			caption = string.Concat(new string[]
 			{
-				text2,
+				prefix,
 				ResourceStrings.LookupString(-1065948532),
-				text3,
-				text4,
+				dateText,
+				lineBreak,
 				this.FetchWeatherHtml(false)
 			});
-			num += 1f;
+			lineCount += 1f;
 		}
 		else if (this.ReportTemperatureCheckBox.Checked || this.WeatherReportCheckBox.Checked || this.ReportRainCheckBox.Checked)
 		{
-			text = string.Concat(new string[]
+			caption = string.Concat(new string[]
 			{
-				text2,
+				prefix,
 				ResourceStrings.LookupString(-1065948532),
-				text3,
-				text4,
+				dateText,
+				lineBreak,
 				this.FetchWeatherReport(false)
 			});
-			num += 1f;
+			lineCount += 1f;
 		}
 		else if (this.PrefixDateCheckBox.Checked)
 		{
-			text = text2 + ResourceStrings.LookupString(-1065948532) + text3;
+			caption = prefix + ResourceStrings.LookupString(-1065948532) + dateText;
 		}
 		if (this.IncludeFileCheck.Checked && File.Exists(this.IncludeFilePath.Text))
 		{
-			string text5 = File.ReadAllText(this.IncludeFilePath.Text);
+			string includedText = File.ReadAllText(this.IncludeFilePath.Text);
 			// With no other caption source checked, the file's text replaces the caption entirely
 			// rather than being appended.
 			if (this.PrefixDateCheckBox.Checked || this.WebTemperatureCheckBox.Checked || this.WebWindCheckBox.Checked || this.WebForecastCheckBox.Checked || this.ReportTemperatureCheckBox.Checked || this.WeatherReportCheckBox.Checked || this.ReportRainCheckBox.Checked || this.SecondaryReadingsCheckBox.Checked || this.PrimaryReadingsCheckBox.Checked || this.FtpWeatherCheckBox.Checked)
 			{
-				text = text + ResourceStrings.LookupString(-1065948418) + text5;
+				caption = caption + ResourceStrings.LookupString(-1065948418) + includedText;
 			}
 			else
 			{
-				text = text5;
+				caption = includedText;
 			}
-			num += 1f;
+			lineCount += 1f;
 		}
 		// Drawing goes onto a copy, so the bitmap passed in keeps no caption.
 		Bitmap bitmap = new Bitmap(bmp);
 		// The line height below is taken at the copy's resolution. Mono's libgdiplus gives a copy no
 		// resolution (0 dpi, which puts the caption below the picture), so it gets the screen's 96.
 		bitmap.SetResolution(96f, 96f);
-		Font font = new Font(this.FontNameBox.Text, num2);
+		Font font = new Font(this.FontNameBox.Text, fontSize);
 		size = bitmap.Size;
 		// Top of the darkened band. It sits one fifth of a line above the caption's top, so the
 		// band covers the text plus a margin. With a line height of 20 px, 2 lines and an 800 px
 		// image: 800 - 20 * 2.2 = 756.
-		int num3 = (int)((float)size.Height - font.GetHeight((float)bitmap.VerticalResolution) * (num + 0.2));
+		int bandTop = (int)(size.Height - font.GetHeight(bitmap.VerticalResolution) * (lineCount + 0.2));
 		if (this.CaptionBandCheckBox.Checked)
 		{
 			// The band is drawn before the text so the text lands on top of it.
-			bitmap = this.DrawCaptionBand(bitmap, num3);
+			bitmap = this.DrawCaptionBand(bitmap, bandTop);
 		}
 		Graphics graphics = Graphics.FromImage(bitmap);
 		graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
@@ -191,24 +191,24 @@ public sealed partial class CameraCaptureForm : Form
 		stringFormat.Alignment = StringAlignment.Center;
 		size = bitmap.Size;
 		float x = (float)(size.Width / 2);
-		// The caption's top edge is placed so that num lines end exactly at the image bottom. With
-		// a 20 px line height, 2 lines and an 800 px image, y = 760.
-		float num4 = (float)((float)bitmap.Size.Height - font.GetHeight((float)bitmap.VerticalResolution) * num);
+		// The caption's top edge is placed so that lineCount lines end exactly at the image bottom.
+		// With a 20 px line height, 2 lines and an 800 px image, y = 760.
+		float textTop = bitmap.Size.Height - font.GetHeight(bitmap.VerticalResolution) * lineCount;
 		if (this.BlackRadio.Checked)
 		{
-			graphics.DrawString(text, font, Brushes.Black, x, num4, stringFormat);
+			graphics.DrawString(caption, font, Brushes.Black, x, textTop, stringFormat);
 		}
 		else if (this.RedRadio.Checked)
 		{
-			graphics.DrawString(text, font, Brushes.Red, x, num4, stringFormat);
+			graphics.DrawString(caption, font, Brushes.Red, x, textTop, stringFormat);
 		}
 		else if (this.YellowRadio.Checked)
 		{
-			graphics.DrawString(text, font, Brushes.Yellow, x, num4, stringFormat);
+			graphics.DrawString(caption, font, Brushes.Yellow, x, textTop, stringFormat);
 		}
 		else
 		{
-			graphics.DrawString(text, font, Brushes.White, x, num4, stringFormat);
+			graphics.DrawString(caption, font, Brushes.White, x, textTop, stringFormat);
 		}
 		graphics.Dispose();
 		font.Dispose();
@@ -222,135 +222,126 @@ public sealed partial class CameraCaptureForm : Form
 	/// </summary>
 	private Bitmap DrawCaptionBand(Bitmap source, int height)
 	{
-		Bitmap bitmap = new Bitmap(1, 1);
-		bitmap.SetPixel(0, 0, Color.Black);
-		Bitmap bitmap2 = new Bitmap(source.Width, height);
-		Graphics graphics = Graphics.FromImage(bitmap2);
-		graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+		Bitmap blackPixel = new Bitmap(1, 1);
+		blackPixel.SetPixel(0, 0, Color.Black);
+		Bitmap band = new Bitmap(source.Width, height);
+		Graphics bandGraphics = Graphics.FromImage(band);
+		bandGraphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
 		// Nearest-neighbour keeps the stretched single pixel a flat black with no blended edges.
-		graphics.DrawImage(bitmap, 0, 0, source.Width * 3, height);
-		graphics.Dispose();
-		Image image = bitmap2;
-		Image image2 = source;
-		Graphics graphics2 = Graphics.FromImage(image2);
-		Bitmap bitmap3 = new Bitmap(image.Width, image.Height);
-		Graphics graphics3 = Graphics.FromImage(bitmap3);
+		bandGraphics.DrawImage(blackPixel, 0, 0, source.Width * 3, height);
+		bandGraphics.Dispose();
+		Graphics sourceGraphics = Graphics.FromImage(source);
+		Bitmap fadedBand = new Bitmap(band.Width, band.Height);
+		Graphics fadedGraphics = Graphics.FromImage(fadedBand);
 		System.Drawing.Imaging.ColorMatrix colorMatrix = new System.Drawing.Imaging.ColorMatrix();
 		// The opacity control acts as transparency: alpha = 1 - value. A value of 0.25 gives a
 		// band at 75 % strength; 1 makes it invisible.
 		colorMatrix.Matrix33 = 1f - Convert.ToSingle(this.CaptionBandOpacity.Value);
 		System.Drawing.Imaging.ImageAttributes imageAttributes = new System.Drawing.Imaging.ImageAttributes();
 		imageAttributes.SetColorMatrix(colorMatrix, System.Drawing.Imaging.ColorMatrixFlag.Default, System.Drawing.Imaging.ColorAdjustType.Bitmap);
-		Rectangle destRect = new Rectangle(0, 0, bitmap3.Width, bitmap3.Height);
-		graphics3.DrawImage(image, destRect, 0, 0, bitmap3.Width, bitmap3.Height, GraphicsUnit.Pixel, imageAttributes);
+		Rectangle destRect = new Rectangle(0, 0, fadedBand.Width, fadedBand.Height);
+		fadedGraphics.DrawImage(band, destRect, 0, 0, fadedBand.Width, fadedBand.Height, GraphicsUnit.Pixel, imageAttributes);
 		// Drawn with its top at row height, which places it behind the caption area computed by
 		// the caller.
-		graphics2.DrawImage(bitmap3, 0f, (float)height);
-		graphics2.Dispose();
-		graphics3.Dispose();
+		sourceGraphics.DrawImage(fadedBand, 0f, (float)height);
+		sourceGraphics.Dispose();
+		fadedGraphics.Dispose();
 		imageAttributes.Dispose();
-		bitmap.Dispose();
-		bitmap2.Dispose();
-		bitmap3.Dispose();
-		source = (Bitmap)image2;
+		blackPixel.Dispose();
+		band.Dispose();
+		fadedBand.Dispose();
 		return source;
 	}
 
 	/// <summary>
-	/// Draws up to three overlay images onto bitmap_0 in place, in fixed order, so later overlays
+	/// Draws up to three overlay images onto picture in place, in fixed order, so later overlays
 	/// cover earlier ones where they overlap. Each overlay file must exist when its box is checked,
 	/// or Image.FromFile throws.
 	/// </summary>
-	private Bitmap DrawOverlays(Bitmap bitmap_0)
+	private Bitmap DrawOverlays(Bitmap picture)
 	{
 		if (this.FirstOverlayCheck.Checked)
 		{
-			Image image = Image.FromFile(this.FirstOverlayPath.Text);
+			Image overlay = Image.FromFile(this.FirstOverlayPath.Text);
 			if (this.FirstOverlayResize.Checked)
 			{
-				Size size = CameraCaptureForm.ComputeScaledSize(image, (int)this.FirstOverlayScale.Value);
-				Image loaded = image;
-				image = this.ResizeImage(image, size);
+				Size size = CameraCaptureForm.ComputeScaledSize(overlay, (int)this.FirstOverlayScale.Value);
+				Image loaded = overlay;
+				overlay = this.ResizeImage(overlay, size);
 				loaded.Dispose();
 			}
-			Image image2 = bitmap_0;
-			Graphics graphics = Graphics.FromImage(image2);
-			Bitmap bitmap = new Bitmap(image.Width, image.Height);
-			Graphics graphics2 = Graphics.FromImage(bitmap);
+			Graphics pictureGraphics = Graphics.FromImage(picture);
+			Bitmap faded = new Bitmap(overlay.Width, overlay.Height);
+			Graphics fadedGraphics = Graphics.FromImage(faded);
 			System.Drawing.Imaging.ColorMatrix colorMatrix = new System.Drawing.Imaging.ColorMatrix();
 			// As with the band, the opacity value is subtracted from one. A value of 0.4 draws the
 			// overlay at alpha 0.6.
 			colorMatrix.Matrix33 = 1f - (float)this.FirstOverlayOpacity.Value;
 			System.Drawing.Imaging.ImageAttributes imageAttributes = new System.Drawing.Imaging.ImageAttributes();
 			imageAttributes.SetColorMatrix(colorMatrix, System.Drawing.Imaging.ColorMatrixFlag.Default, System.Drawing.Imaging.ColorAdjustType.Bitmap);
-			Rectangle destRect = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
-			graphics2.DrawImage(image, destRect, 0, 0, bitmap.Width, bitmap.Height, GraphicsUnit.Pixel, imageAttributes);
-			graphics.DrawImage(bitmap, (float)this.FirstOverlayX.Value, (float)this.FirstOverlayY.Value);
-			graphics.Dispose();
-			graphics2.Dispose();
+			Rectangle destRect = new Rectangle(0, 0, faded.Width, faded.Height);
+			fadedGraphics.DrawImage(overlay, destRect, 0, 0, faded.Width, faded.Height, GraphicsUnit.Pixel, imageAttributes);
+			pictureGraphics.DrawImage(faded, (float)this.FirstOverlayX.Value, (float)this.FirstOverlayY.Value);
+			pictureGraphics.Dispose();
+			fadedGraphics.Dispose();
 			imageAttributes.Dispose();
-			bitmap.Dispose();
-			image.Dispose();
-			bitmap_0 = (Bitmap)image2;
+			faded.Dispose();
+			overlay.Dispose();
 		}
 		if (this.SecondOverlayCheck.Checked)
 		{
-			Image image3 = Image.FromFile(this.SecondOverlayPath.Text);
+			Image overlay = Image.FromFile(this.SecondOverlayPath.Text);
 			if (this.SecondOverlayResize.Checked)
 			{
-				Size size2 = CameraCaptureForm.ComputeScaledSize(image3, (int)this.SecondOverlayScale.Value);
-				Image loaded = image3;
-				image3 = this.ResizeImage(image3, size2);
+				Size size = CameraCaptureForm.ComputeScaledSize(overlay, (int)this.SecondOverlayScale.Value);
+				Image loaded = overlay;
+				overlay = this.ResizeImage(overlay, size);
 				loaded.Dispose();
 			}
-			Image image4 = bitmap_0;
-			Graphics graphics3 = Graphics.FromImage(image4);
-			Bitmap bitmap2 = new Bitmap(image3.Width, image3.Height);
-			Graphics graphics4 = Graphics.FromImage(bitmap2);
-			System.Drawing.Imaging.ColorMatrix colorMatrix2 = new System.Drawing.Imaging.ColorMatrix();
-			colorMatrix2.Matrix33 = 1f - (float)this.SecondOverlayOpacity.Value;
-			System.Drawing.Imaging.ImageAttributes imageAttributes2 = new System.Drawing.Imaging.ImageAttributes();
-			imageAttributes2.SetColorMatrix(colorMatrix2, System.Drawing.Imaging.ColorMatrixFlag.Default, System.Drawing.Imaging.ColorAdjustType.Bitmap);
-			Rectangle destRect = new Rectangle(0, 0, bitmap2.Width, bitmap2.Height);
-			graphics4.DrawImage(image3, destRect, 0, 0, bitmap2.Width, bitmap2.Height, GraphicsUnit.Pixel, imageAttributes2);
+			Graphics pictureGraphics = Graphics.FromImage(picture);
+			Bitmap faded = new Bitmap(overlay.Width, overlay.Height);
+			Graphics fadedGraphics = Graphics.FromImage(faded);
+			System.Drawing.Imaging.ColorMatrix colorMatrix = new System.Drawing.Imaging.ColorMatrix();
+			colorMatrix.Matrix33 = 1f - (float)this.SecondOverlayOpacity.Value;
+			System.Drawing.Imaging.ImageAttributes imageAttributes = new System.Drawing.Imaging.ImageAttributes();
+			imageAttributes.SetColorMatrix(colorMatrix, System.Drawing.Imaging.ColorMatrixFlag.Default, System.Drawing.Imaging.ColorAdjustType.Bitmap);
+			Rectangle destRect = new Rectangle(0, 0, faded.Width, faded.Height);
+			fadedGraphics.DrawImage(overlay, destRect, 0, 0, faded.Width, faded.Height, GraphicsUnit.Pixel, imageAttributes);
 			// The second and third overlays share one Y control; only their X positions differ.
-			graphics3.DrawImage(bitmap2, (float)this.SecondOverlayX.Value, (float)this.SharedOverlayY.Value);
-			graphics3.Dispose();
-			graphics4.Dispose();
-			imageAttributes2.Dispose();
-			bitmap2.Dispose();
-			image3.Dispose();
-			bitmap_0 = (Bitmap)image4;
+			pictureGraphics.DrawImage(faded, (float)this.SecondOverlayX.Value, (float)this.SharedOverlayY.Value);
+			pictureGraphics.Dispose();
+			fadedGraphics.Dispose();
+			imageAttributes.Dispose();
+			faded.Dispose();
+			overlay.Dispose();
 		}
 		if (this.ThirdOverlayCheck.Checked)
 		{
-			Image image5 = Image.FromFile(this.ThirdOverlayPath.Text);
+			Image overlay = Image.FromFile(this.ThirdOverlayPath.Text);
 			if (this.ThirdOverlayResize.Checked)
 			{
-				Size size3 = CameraCaptureForm.ComputeScaledSize(image5, (int)this.ThirdOverlayScale.Value);
-				Image loaded = image5;
-				image5 = this.ResizeImage(image5, size3);
+				Size size = CameraCaptureForm.ComputeScaledSize(overlay, (int)this.ThirdOverlayScale.Value);
+				Image loaded = overlay;
+				overlay = this.ResizeImage(overlay, size);
 				loaded.Dispose();
 			}
-			Image image6 = bitmap_0;
-			Graphics graphics5 = Graphics.FromImage(image6);
-			Bitmap bitmap3 = new Bitmap(image5.Width, image5.Height);
-			Graphics graphics6 = Graphics.FromImage(bitmap3);
-			System.Drawing.Imaging.ColorMatrix colorMatrix3 = new System.Drawing.Imaging.ColorMatrix();
-			colorMatrix3.Matrix33 = 1f - (float)this.ThirdOverlayOpacity.Value;
-			System.Drawing.Imaging.ImageAttributes imageAttributes3 = new System.Drawing.Imaging.ImageAttributes();
-			imageAttributes3.SetColorMatrix(colorMatrix3, System.Drawing.Imaging.ColorMatrixFlag.Default, System.Drawing.Imaging.ColorAdjustType.Bitmap);
-			Rectangle destRect = new Rectangle(0, 0, bitmap3.Width, bitmap3.Height);
-			graphics6.DrawImage(image5, destRect, 0, 0, bitmap3.Width, bitmap3.Height, GraphicsUnit.Pixel, imageAttributes3);
-			graphics5.DrawImage(bitmap3, (float)this.ThirdOverlayX.Value, (float)this.SharedOverlayY.Value);
-			graphics5.Dispose();
-			graphics6.Dispose();
-			imageAttributes3.Dispose();
-			bitmap3.Dispose();
-			image5.Dispose();
-			bitmap_0 = (Bitmap)image6;
+			Graphics pictureGraphics = Graphics.FromImage(picture);
+			Bitmap faded = new Bitmap(overlay.Width, overlay.Height);
+			Graphics fadedGraphics = Graphics.FromImage(faded);
+			System.Drawing.Imaging.ColorMatrix colorMatrix = new System.Drawing.Imaging.ColorMatrix();
+			colorMatrix.Matrix33 = 1f - (float)this.ThirdOverlayOpacity.Value;
+			System.Drawing.Imaging.ImageAttributes imageAttributes = new System.Drawing.Imaging.ImageAttributes();
+			imageAttributes.SetColorMatrix(colorMatrix, System.Drawing.Imaging.ColorMatrixFlag.Default, System.Drawing.Imaging.ColorAdjustType.Bitmap);
+			Rectangle destRect = new Rectangle(0, 0, faded.Width, faded.Height);
+			fadedGraphics.DrawImage(overlay, destRect, 0, 0, faded.Width, faded.Height, GraphicsUnit.Pixel, imageAttributes);
+			pictureGraphics.DrawImage(faded, (float)this.ThirdOverlayX.Value, (float)this.SharedOverlayY.Value);
+			pictureGraphics.Dispose();
+			fadedGraphics.Dispose();
+			imageAttributes.Dispose();
+			faded.Dispose();
+			overlay.Dispose();
 		}
-		return bitmap_0;
+		return picture;
 	}
 
 	/// <summary>
@@ -359,9 +350,9 @@ public sealed partial class CameraCaptureForm : Form
 	/// </summary>
 	private static Size ComputeScaledSize(Image image, int width)
 	{
-		double num = (double)image.Height / (double)image.Width;
-		double num2 = (double)width * num;
-		return new Size(width, (int)Math.Round(num2));
+		double ratio = (double)image.Height / image.Width;
+		double height = width * ratio;
+		return new Size(width, (int)Math.Round(height));
 	}
 
 	private void OpenHomepageLink(object sender, LinkLabelLinkClickedEventArgs e)
@@ -399,7 +390,7 @@ public sealed partial class CameraCaptureForm : Form
 	private string FetchWeatherReport(bool showResult)
 	{
 		string report = string.Empty;
-		string text9 = string.Empty;
+		string fullReport = string.Empty;
 		// Whole minutes since the cache was filled, truncated. 4 min 59 s counts as 4.
 		int minutes = (int)TimeSpan.FromTicks(DateTime.Now.Ticks - this.cacheTime.Ticks).TotalMinutes;
 		if (!showResult)
@@ -445,293 +436,281 @@ public sealed partial class CameraCaptureForm : Form
 		string result;
 		try
 		{
-			Chilkat.Xml xml2 = xml.HttpGet(ResourceStrings.LookupString(-1065948702) + this.StationCodeBox.Text.ToUpper());
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065948742));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065948747));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065948796));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065948782));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949074));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949061));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949072));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949115));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949102));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949138));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065975775));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065975683));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949148));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949132));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949157));
-			string childContent = xml2.GetChildContent(ResourceStrings.LookupString(-1065948952));
-			string childContent2 = xml2.GetChildContent(ResourceStrings.LookupString(-1065948943));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065948973));
-			string childContent3 = xml2.GetChildContent(ResourceStrings.LookupString(-1065948998));
-			string childContent4 = xml2.GetChildContent(ResourceStrings.LookupString(-1065949003));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949056));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949336));
-			string text = xml2.GetChildContent(ResourceStrings.LookupString(-1065949314));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949361));
-			string text2 = xml2.GetChildContent(ResourceStrings.LookupString(-1065949348));
-			string text3 = xml2.GetChildContent(ResourceStrings.LookupString(-1065949395));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949391));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949413));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949207));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949185));
-			string childContent5 = xml2.GetChildContent(ResourceStrings.LookupString(-1065949247));
-			string childContent6 = xml2.GetChildContent(ResourceStrings.LookupString(-1065949232));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949273));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949297));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949284));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949598));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949621));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949607));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949649));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949647));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949671));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949459));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949451));
-			string childContent7 = xml2.GetChildContent(ResourceStrings.LookupString(-1065949485));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949531));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949565));
-			xml2.GetChildContent(ResourceStrings.LookupString(-1065949551));
+			Chilkat.Xml observation = xml.HttpGet(ResourceStrings.LookupString(-1065948702) + this.StationCodeBox.Text.ToUpper());
+			observation.GetChildContent(ResourceStrings.LookupString(-1065948742));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065948747));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065948796));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065948782));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949074));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949061));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949072));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949115));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949102));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949138));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065975775));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065975683));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949148));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949132));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949157));
+			string childContent = observation.GetChildContent(ResourceStrings.LookupString(-1065948952));
+			string observationTime = observation.GetChildContent(ResourceStrings.LookupString(-1065948943));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065948973));
+			string temperature = observation.GetChildContent(ResourceStrings.LookupString(-1065948998));
+			string metricTemperature = observation.GetChildContent(ResourceStrings.LookupString(-1065949003));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949056));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949336));
+			string windDirection = observation.GetChildContent(ResourceStrings.LookupString(-1065949314));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949361));
+			string windSpeed = observation.GetChildContent(ResourceStrings.LookupString(-1065949348));
+			string windGust = observation.GetChildContent(ResourceStrings.LookupString(-1065949395));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949391));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949413));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949207));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949185));
+			string secondTemperature = observation.GetChildContent(ResourceStrings.LookupString(-1065949247));
+			string metricSecondTemperature = observation.GetChildContent(ResourceStrings.LookupString(-1065949232));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949273));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949297));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949284));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949598));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949621));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949607));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949649));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949647));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949671));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949459));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949451));
+			string rainInches = observation.GetChildContent(ResourceStrings.LookupString(-1065949485));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949531));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949565));
+			observation.GetChildContent(ResourceStrings.LookupString(-1065949551));
 			if (showResult)
 			{
-				Chilkat.Xml xml3 = xml2.FirstChild();
-				string text4 = string.Empty;
-				int num = 0;
+				Chilkat.Xml sibling = observation.FirstChild();
+				string value = string.Empty;
+				int count = 0;
 				// Walks a fixed 20 siblings from the first child and keeps the last non-empty
 				// value found.
 				do
 				{
-					text4 = xml3.GetChildContent(ResourceStrings.LookupString(-1065949061));
-					if (text4.Length > 0)
+					value = sibling.GetChildContent(ResourceStrings.LookupString(-1065949061));
+					if (value.Length > 0)
 					{
-						report = text4;
+						report = value;
 					}
-					xml3 = xml3.NextSibling();
-					num++;
+					sibling = sibling.NextSibling();
+					count++;
 				}
-				while (num < 20);
+				while (count < 20);
 				report += ResourceStrings.LookupString(-1065948418);
 			}
 			if (this.ReportTemperatureCheckBox.Checked)
 			{
 				if (this.MetricCheck.Checked)
 				{
-					object[] array = new object[]
+					report = string.Concat(new object[]
 					{
 						report,
 						ResourceStrings.LookupString(-1065949844),
-						childContent4,
+						metricTemperature,
 						'°',
 						ResourceStrings.LookupString(-1065949825)
-					};
-					report = string.Concat(array);
+					});
 				}
 				else
 				{
-					object[] array2 = new object[]
+					report = string.Concat(new object[]
 					{
 						report,
 						ResourceStrings.LookupString(-1065949844),
-						childContent3,
+						temperature,
 						'°',
 						ResourceStrings.LookupString(-1065949835)
-					};
-					report = string.Concat(array2);
+					});
 				}
 				if (this.SecondaryTempCheck.Checked)
 				{
 					if (this.MetricCheck.Checked)
 					{
-						object[] array3 = new object[]
+						report = string.Concat(new object[]
 						{
 							report,
 							ResourceStrings.LookupString(-1065949885),
-							childContent6,
+							metricSecondTemperature,
 							'°',
 							ResourceStrings.LookupString(-1065949825)
-						};
-						report = string.Concat(array3);
+						});
 					}
 					else
 					{
-						object[] array4 = new object[]
+						report = string.Concat(new object[]
 						{
 							report,
 							ResourceStrings.LookupString(-1065949885),
-							childContent5,
+							secondTemperature,
 							'°',
 							ResourceStrings.LookupString(-1065949835)
-						};
-						report = string.Concat(array4);
+						});
 					}
 				}
-				string text5 = text2;
-				string text6 = text3;
-				double num2;
+				string rawWindSpeed = windSpeed;
+				string rawWindGust = windGust;
+				double divisor;
 				// Rounding in tens divides before rounding, so 23 becomes 2. Math.Round rounds
 				// halves to even, so 25 / 10 = 2.5 gives 2.
 				if (this.RoundTensCheck.Checked)
 				{
-					num2 = 10.0;
+					divisor = 10.0;
 				}
 				else
 				{
-					num2 = 1.0;
+					divisor = 1.0;
 				}
 				// These values must parse as numbers; a non-numeric value throws and lands in the
 				// catch below, which clears the cache.
-				double num3 = Math.Round(Convert.ToDouble(text2) / num2);
-				text2 = num3.ToString();
-				double num4 = Math.Round(Convert.ToDouble(text3) / num2);
-				text3 = num4.ToString();
-				if (text.Contains(ResourceStrings.LookupString(-1065949859)))
+				windSpeed = Math.Round(Convert.ToDouble(windSpeed) / divisor).ToString();
+				windGust = Math.Round(Convert.ToDouble(windGust) / divisor).ToString();
+				if (windDirection.Contains(ResourceStrings.LookupString(-1065949859)))
 				{
-					text = ResourceStrings.LookupString(-1065948290);
+					windDirection = ResourceStrings.LookupString(-1065948290);
 				}
-				if (text.Contains(ResourceStrings.LookupString(-1065949911)))
+				if (windDirection.Contains(ResourceStrings.LookupString(-1065949911)))
 				{
-					text = ResourceStrings.LookupString(-1065947718);
+					windDirection = ResourceStrings.LookupString(-1065947718);
 				}
-				if (text.Contains(ResourceStrings.LookupString(-1065949914)))
+				if (windDirection.Contains(ResourceStrings.LookupString(-1065949914)))
 				{
-					text = ResourceStrings.LookupString(-1065949901);
+					windDirection = ResourceStrings.LookupString(-1065949901);
 				}
-				if (text.Contains(ResourceStrings.LookupString(-1065949941)))
+				if (windDirection.Contains(ResourceStrings.LookupString(-1065949941)))
 				{
-					text = ResourceStrings.LookupString(-1065947963);
+					windDirection = ResourceStrings.LookupString(-1065947963);
 				}
 				// Single-digit numbers get a fixed prefix so the caption keeps a steady width.
-				if (text2.Length == 1)
+				if (windSpeed.Length == 1)
 				{
-					text2 = ResourceStrings.LookupString(-1065948426) + text2;
+					windSpeed = ResourceStrings.LookupString(-1065948426) + windSpeed;
 				}
-				if (text3.Length == 1)
+				if (windGust.Length == 1)
 				{
-					text3 = ResourceStrings.LookupString(-1065948426) + text3;
+					windGust = ResourceStrings.LookupString(-1065948426) + windGust;
 				}
-				if (text.Length == 1)
+				if (windDirection.Length == 1)
 				{
-					text += ResourceStrings.LookupString(-1065948532);
+					windDirection += ResourceStrings.LookupString(-1065948532);
 				}
-				else if (text.Length == 2)
+				else if (windDirection.Length == 2)
 				{
-					text += ResourceStrings.LookupString(-1065948426);
+					windDirection += ResourceStrings.LookupString(-1065948426);
 				}
-				// Metric conversion uses the unrounded originals kept in text5 and text6 and
-				// multiplies by 1.609344. 10 becomes 16.09344 before the division by num2 and
+				// Metric conversion uses the unrounded originals kept in rawWindSpeed and rawWindGust
+				// and multiplies by 1.609344. 10 becomes 16.09344 before the division by divisor and
 				// formatting.
-				if (this.MetricCheck.Checked && !text5.Contains(ResourceStrings.LookupString(-1065949945)))
+				if (this.MetricCheck.Checked && !rawWindSpeed.Contains(ResourceStrings.LookupString(-1065949945)))
 				{
-					double num5 = Convert.ToDouble(text5) * 1.609344 / num2;
-					string text7 = num5.ToString(ResourceStrings.LookupString(-1065949921));
-					double num6 = Convert.ToDouble(text6) * 1.609344 / num2;
-					string text8 = num6.ToString(ResourceStrings.LookupString(-1065949921));
-					if (text7.Length == 1)
+					string metricWindSpeed = (Convert.ToDouble(rawWindSpeed) * 1.609344 / divisor).ToString(ResourceStrings.LookupString(-1065949921));
+					string metricWindGust = (Convert.ToDouble(rawWindGust) * 1.609344 / divisor).ToString(ResourceStrings.LookupString(-1065949921));
+					if (metricWindSpeed.Length == 1)
 					{
-						text7 = ResourceStrings.LookupString(-1065948426) + text7;
+						metricWindSpeed = ResourceStrings.LookupString(-1065948426) + metricWindSpeed;
 					}
-					if (text8.Length == 1)
+					if (metricWindGust.Length == 1)
 					{
-						text8 = ResourceStrings.LookupString(-1065948426) + text8;
+						metricWindGust = ResourceStrings.LookupString(-1065948426) + metricWindGust;
 					}
-					if (text8.Contains(ResourceStrings.LookupString(-1065949945)))
+					if (metricWindGust.Contains(ResourceStrings.LookupString(-1065949945)))
 					{
-						object[] array5 = new object[]
+						report = string.Concat(new object[]
 						{
 							report,
 							ResourceStrings.LookupString(-1065949931),
-							text.ToUpper(),
+							windDirection.ToUpper(),
 							ResourceStrings.LookupString(-1065949728),
-							text7,
+							metricWindSpeed,
 							ResourceStrings.LookupString(-1065949699)
-						};
-						report = string.Concat(array5);
+						});
 					}
 					else
 					{
-						object[] array6 = new object[]
+						report = string.Concat(new object[]
 						{
 							report,
 							ResourceStrings.LookupString(-1065949931),
-							text.ToUpper(),
+							windDirection.ToUpper(),
 							ResourceStrings.LookupString(-1065949728),
-							text7,
+							metricWindSpeed,
 							ResourceStrings.LookupString(-1065949750),
-							text8
-						};
-						report = string.Concat(array6);
+							metricWindGust
+						});
 					}
 				}
-				else if (!text5.Contains(ResourceStrings.LookupString(-1065949945)))
+				else if (!rawWindSpeed.Contains(ResourceStrings.LookupString(-1065949945)))
 				{
-					if (text3.Contains(ResourceStrings.LookupString(-1065949945)))
+					if (windGust.Contains(ResourceStrings.LookupString(-1065949945)))
 					{
-						object[] array7 = new object[]
+						report = string.Concat(new object[]
 						{
 							report,
 							ResourceStrings.LookupString(-1065949931),
-							text.ToUpper(),
+							windDirection.ToUpper(),
 							ResourceStrings.LookupString(-1065949728),
-							text2,
+							windSpeed,
 							ResourceStrings.LookupString(-1065949729)
-						};
-						report = string.Concat(array7);
+						});
 					}
 					else
 					{
-						object[] array8 = new object[]
+						report = string.Concat(new object[]
 						{
 							report,
 							ResourceStrings.LookupString(-1065949931),
-							text.ToUpper(),
+							windDirection.ToUpper(),
 							ResourceStrings.LookupString(-1065949728),
-							text2,
+							windSpeed,
 							ResourceStrings.LookupString(-1065949740),
-							text3
-						};
-						report = string.Concat(array8);
+							windGust
+						});
 					}
 				}
 				DateTime now = DateTime.Now;
 				// The reported time plus ten hours is compared with local now. If now is later,
 				// the whole report is replaced by a fixed text.
-				DateTime dateTime = Convert.ToDateTime(childContent2).AddHours(10.0);
-				int num7 = DateTime.Compare(now, dateTime);
+				DateTime expiry = Convert.ToDateTime(observationTime).AddHours(10.0);
+				int expiryComparison = DateTime.Compare(now, expiry);
 				if (this.ReportRainCheckBox.Checked)
 				{
 					if (this.MetricCheck.Checked)
 					{
-						double num8 = Convert.ToDouble(childContent7);
+						double rain = Convert.ToDouble(rainInches);
 						// Only values from 0 to 30 are added; anything outside is silently left
 						// out.
-						if (num8 >= 0.0 && num8 <= 30.0)
+						if (rain >= 0.0 && rain <= 30.0)
 						{
 							// Multiplying by 25.4 converts inches to millimetres, for example 0.5
 							// to 12.7.
-							report += ResourceStrings.LookupString(-1065949767) + (Convert.ToDouble(childContent7) * 25.4).ToString(ResourceStrings.LookupString(-1065949921)) + ResourceStrings.LookupString(-1065949814);
+							report += ResourceStrings.LookupString(-1065949767) + (Convert.ToDouble(rainInches) * 25.4).ToString(ResourceStrings.LookupString(-1065949921)) + ResourceStrings.LookupString(-1065949814);
 						}
 					}
 					else
 					{
-						double num9 = Convert.ToDouble(childContent7);
-						if (num9 >= 0.0 && num9 <= 30.0)
+						double rain = Convert.ToDouble(rainInches);
+						if (rain >= 0.0 && rain <= 30.0)
 						{
-							report = report + ResourceStrings.LookupString(-1065949767) + childContent7 + ResourceStrings.LookupString(-1065949824);
+							report = report + ResourceStrings.LookupString(-1065949767) + rainInches + ResourceStrings.LookupString(-1065949824);
 						}
 					}
 				}
 				// Saved before the possible replacement below, so the message box shows the full
 				// report even when the caption gets the fixed text.
-				text9 = report;
-				if (num7 > 0)
+				fullReport = report;
+				if (expiryComparison > 0)
 				{
 					report = ResourceStrings.LookupString(-1065949794);
 				}
 			}
 			if (showResult)
 			{
-				MessageBox.Show(text9 + ResourceStrings.LookupString(-1065948418) + childContent);
+				MessageBox.Show(fullReport + ResourceStrings.LookupString(-1065948418) + childContent);
 				this.cachedResult = report;
 				// Back-dating by 61 minutes, longer than the largest interval of 60, makes the
 				// next caption call fetch afresh instead of reusing a result made for display.
