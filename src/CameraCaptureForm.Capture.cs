@@ -22,17 +22,17 @@ public sealed partial class CameraCaptureForm : Form
         string step;
         bool accepted = false;
         int attempt = 0;
-        EncoderParameter param = new EncoderParameter(Encoder.Quality, (long)QualityTrackBar.Value);
+        EncoderParameter qualityParameter = new EncoderParameter(Encoder.Quality, QualityTrackBar.Value);
         // GetImageEncoders()[1] picks the encoder by its position in the installed list, not by
         // MIME type. This stream-encoding path depends on that order. SaveJpegWithQuality looks
         // the encoder up by MIME type instead.
         ImageCodecInfo imageCodecInfo = ImageCodecInfo.GetImageEncoders()[1];
         EncoderParameters encoderParameters = new EncoderParameters(1);
-        encoderParameters.Param[0] = param;
+        encoderParameters.Param[0] = qualityParameter;
         // Both streams are created once per call, outside the retry loop. Each save empties its
         // stream first, so a later attempt that reaches the save steps again replaces the bytes.
-        MemoryStream memoryStream = new MemoryStream();
-        MemoryStream ms = new MemoryStream();
+        MemoryStream encodedStream = new MemoryStream();
+        MemoryStream jpegStream = new MemoryStream();
         // commandStep cycles from 1 through RepeatCountUpDown.Value and then wraps back to 1. For
         // example, with a repeat count of 3, successive calls give 1, 2, 3, 1, 2.
         commandStep++;
@@ -134,8 +134,8 @@ public sealed partial class CameraCaptureForm : Form
                     // The camera is re-initialised in either case.
                     if (ClassJsb283.GetNumberOfModules() >= 1)
                     {
-                        string relayName = RelayNameTextBox.Text;
-                        ClassJsb283.CloseRelay(relayName);
+                        string relayAddress = RelayNameTextBox.Text;
+                        ClassJsb283.CloseRelay(relayAddress);
                         StatusLabel.ForeColor = Color.Red;
                         // The status text shows progress as "attempt of maxAttempts", for example
                         // 2 of 5.
@@ -145,7 +145,7 @@ public sealed partial class CameraCaptureForm : Form
                         // before reconnecting. These sleeps block the UI thread for 20 s per
                         // failed attempt.
                         Thread.Sleep(5000);
-                        ClassJsb283.OpenRelay(relayName);
+                        ClassJsb283.OpenRelay(relayAddress);
                         StatusLabel.Text = ResourceStrings.LookupString(-1065947711) + attempt.ToString() + ResourceStrings.LookupString(-1065947703) + maxAttempts.ToString();
                         StatusLabel.Update();
                         Thread.Sleep(15000);
@@ -378,7 +378,7 @@ public sealed partial class CameraCaptureForm : Form
                     double cropWidth = 0.0;
                     double cropHeight = 0.0;
                     Rectangle zoomArea = default(Rectangle);
-                    double aspect = (double)image.Width / (double)image.Height;
+                    double aspect = (double)image.Width / image.Height;
                     double angle = (double)ZoomAngleBox.Value;
                     image = RotateImageCentered(image, (float)angle, true);
                     double centerY = image.Height / 2.0;
@@ -411,12 +411,12 @@ public sealed partial class CameraCaptureForm : Form
                     if ((int)RotationAngleBox.Value == -90)
                     {
                         image.RotateFlip(RotateFlipType.Rotate270FlipNone);
-                        PreviewBox.Width = ((!isWide) ? 400 : 300);
+                        PreviewBox.Width = isWide ? 300 : 400;
                     }
                     else if ((int)RotationAngleBox.Value == 90)
                     {
                         image.RotateFlip(RotateFlipType.Rotate90FlipNone);
-                        PreviewBox.Width = ((!isWide) ? 400 : 300);
+                        PreviewBox.Width = isWide ? 300 : 400;
                     }
                     else if ((int)RotationAngleBox.Value == 180)
                     {
@@ -450,19 +450,19 @@ public sealed partial class CameraCaptureForm : Form
                 if (SaveJpegCheckBox.Checked)
                 {
                     // The resized image replaces image here. This branch writes a fixed-name file
-                    // in baseFolder and also encodes into memoryStream for lastEncodedBytes.
+                    // in baseFolder and also encodes into encodedStream for lastEncodedBytes.
                     image = (Bitmap)ResizeImage(finalImage, saveSize);
                     quality = QualityTrackBar.Value;
                     SaveJpegWithQuality(baseFolder + ResourceStrings.LookupString(-1065947939) + (CameraList.SelectedIndex + 1).ToString() + ResourceStrings.LookupString(-1065947992), image, quality);
-                    memoryStream.SetLength(0);
-                    image.Save(memoryStream, imageCodecInfo, encoderParameters);
-                    lastEncodedBytes = memoryStream.ToArray();
+                    encodedStream.SetLength(0);
+                    image.Save(encodedStream, imageCodecInfo, encoderParameters);
+                    lastEncodedBytes = encodedStream.ToArray();
                 }
                 if (SaveTimestampedCheckBox.Checked)
                 {
                     // The timestamped file goes to folder, which may be the dated folder. It uses
                     // the export quality rather than the main quality.
-                    SaveJpegWithQuality(folder + ResourceStrings.LookupString(-1065955191) + DateTime.Now.ToString(ResourceStrings.LookupString(-1065947995)) + ResourceStrings.LookupString(-1065947992), finalImage, (long)ExportQualityTrackBar.Value);
+                    SaveJpegWithQuality(folder + ResourceStrings.LookupString(-1065955191) + DateTime.Now.ToString(ResourceStrings.LookupString(-1065947995)) + ResourceStrings.LookupString(-1065947992), finalImage, ExportQualityTrackBar.Value);
                 }
                 step = ResourceStrings.LookupString(-1065948024);
                 if (NotifyEveryNCheckBox.Checked)
@@ -485,9 +485,9 @@ public sealed partial class CameraCaptureForm : Form
                 quality = QualityTrackBar.Value;
                 SaveJpegWithQuality(baseFolder + ResourceStrings.LookupString(-1065948008) + (CameraList.SelectedIndex + 1).ToString() + ResourceStrings.LookupString(-1065947992), finalImage, quality);
                 step = ResourceStrings.LookupString(-1065948306);
-                ms.SetLength(0);
-                finalImage.Save(ms, imageCodecInfo, encoderParameters);
-                lastJpegBytes = ms.ToArray();
+                jpegStream.SetLength(0);
+                finalImage.Save(jpegStream, imageCodecInfo, encoderParameters);
+                lastJpegBytes = jpegStream.ToArray();
                 step = ResourceStrings.LookupString(-1065948314);
                 if (ShowPreviewCheckBox.Checked)
                 {
@@ -676,7 +676,7 @@ public sealed partial class CameraCaptureForm : Form
         TestShotButton.Enabled = false;
         string path = OutputFolderTextBox.Text;
         char[] trimChars = new char[2] { '\\', '/' };
-        string path2 = path.TrimEnd(trimChars);
+        string folder = path.TrimEnd(trimChars);
         RyeExposureProperty exposure = new RyeExposureProperty();
         Size previewSize = new Size(640, 480);
         try
@@ -731,8 +731,8 @@ public sealed partial class CameraCaptureForm : Form
                 }
                 else
                 {
-                    Rectangle bounds2 = Screen.PrimaryScreen.Bounds;
-                    if (bounds2.Height == 600)
+                    Rectangle bounds = Screen.PrimaryScreen.Bounds;
+                    if (bounds.Height == 600)
                     {
                         PreviewBox.Left = 100;
                         PreviewBox.Width = 600;
@@ -748,7 +748,7 @@ public sealed partial class CameraCaptureForm : Form
                 }
                 // The test shot is saved as an uncompressed BMP in the undated output folder
                 // before it is shrunk for preview.
-                bitmap.Save(path2 + ResourceStrings.LookupString(-1065948185) + (CameraList.SelectedIndex + 1).ToString() + ResourceStrings.LookupString(-1065948170), ImageFormat.Bmp);
+                bitmap.Save(folder + ResourceStrings.LookupString(-1065948185) + (CameraList.SelectedIndex + 1).ToString() + ResourceStrings.LookupString(-1065948170), ImageFormat.Bmp);
                 ReferenceImage = bitmap;
                 bitmap = (Bitmap)ResizeImage(bitmap, previewSize);
                 PreviewBox.Image = bitmap;
@@ -779,21 +779,21 @@ public sealed partial class CameraCaptureForm : Form
         Process.Start(ResourceStrings.LookupString(-1065948246), ResourceStrings.LookupString(-1065948229));
     }
 
-    private void OpenFile(string e)
+    private void OpenFile(string path)
     {
         try
         {
-            Process.Start(e);
+            Process.Start(path);
         }
         catch
         {
-            MessageBox.Show(ResourceStrings.LookupString(-1065948626) + e + ResourceStrings.LookupString(-1065948609));
+            MessageBox.Show(ResourceStrings.LookupString(-1065948626) + path + ResourceStrings.LookupString(-1065948609));
         }
     }
 
-    public static Image ImageFromBytes(byte[] e)
+    public static Image ImageFromBytes(byte[] bytes)
     {
-        return Image.FromStream(new MemoryStream(e));
+        return Image.FromStream(new MemoryStream(bytes));
     }
 
     public static Bitmap BytesToBitmap(byte[] imageData)
@@ -801,21 +801,21 @@ public sealed partial class CameraCaptureForm : Form
         return new Bitmap(new MemoryStream(imageData));
     }
 
-    public static byte[] BitmapToBytes(Bitmap currentBitmap)
+    public static byte[] BitmapToBytes(Bitmap bitmap)
     {
         MemoryStream memoryStream = new MemoryStream();
-        currentBitmap.Save(memoryStream, ImageFormat.Bmp);
+        bitmap.Save(memoryStream, ImageFormat.Bmp);
         // GetBuffer returns the stream's whole internal buffer, which can be longer than the BMP
         // data. The BMP header carries its own size, so decoding still works.
         return memoryStream.GetBuffer();
     }
 
-    private void SaveJpegWithQuality(string path, Bitmap newBitmap, long intQuality)
+    private void SaveJpegWithQuality(string path, Bitmap bitmap, long quality)
     {
         // Re-decoding the BMP copy means the JPEG encoder always gets a fresh Image, whatever the
         // source bitmap's state.
-        MemoryStream ms = new MemoryStream(BitmapToBytes(newBitmap));
-        EncoderParameter encoderParameter = new EncoderParameter(Encoder.Quality, intQuality);
+        MemoryStream ms = new MemoryStream(BitmapToBytes(bitmap));
+        EncoderParameter encoderParameter = new EncoderParameter(Encoder.Quality, quality);
         ImageCodecInfo imageCodecInfo = FindEncoderByMimeType(ResourceStrings.LookupString(-1065948433));
         // If no encoder matches the MIME type, nothing is saved and no error is raised.
         if (imageCodecInfo != null)
@@ -828,9 +828,9 @@ public sealed partial class CameraCaptureForm : Form
         }
     }
 
-    private void SaveStreamAsJpeg(string path, MemoryStream ms, long intQuality)
+    private void SaveStreamAsJpeg(string path, MemoryStream ms, long quality)
     {
-        EncoderParameter encoderParameter = new EncoderParameter(Encoder.Quality, intQuality);
+        EncoderParameter encoderParameter = new EncoderParameter(Encoder.Quality, quality);
         ImageCodecInfo imageCodecInfo = FindEncoderByMimeType(ResourceStrings.LookupString(-1065948433));
         if (imageCodecInfo != null)
         {
@@ -862,27 +862,21 @@ public sealed partial class CameraCaptureForm : Form
         return cropped;
     }
 
-    private Image ResizeImage(Image imgPhoto, Size size)
+    private Image ResizeImage(Image image, Size size)
     {
-        float scale;
-        float scaleWidth;
-        float scaleHeight;
-        int width;
-        int height;
-        scale = 0f;
-        scaleWidth = 0f;
-        scaleHeight = 0f;
-        scaleWidth = (float)size.Width / (float)(width = imgPhoto.Width);
-        scaleHeight = (float)size.Height / (float)(height = imgPhoto.Height);
+        int width = image.Width;
+        int height = image.Height;
+        float scaleWidth = (float)size.Width / width;
+        float scaleHeight = (float)size.Height / height;
         // The smaller of the two scale factors wins, so the result fits inside size and keeps the
         // aspect ratio. For example, 2048x1152 into 800x600 uses 0.3906 and gives 800x450.
-        scale = ((!(scaleHeight < scaleWidth)) ? scaleWidth : scaleHeight);
-        int w = (int)((float)width * scale);
-        int h = (int)((float)height * scale);
+        float scale = scaleHeight < scaleWidth ? scaleHeight : scaleWidth;
+        int w = (int)(width * scale);
+        int h = (int)(height * scale);
         Bitmap bitmap = new Bitmap(w, h);
         Graphics graphics = Graphics.FromImage(bitmap);
         graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
-        graphics.DrawImage(imgPhoto, 0, 0, w, h);
+        graphics.DrawImage(image, 0, 0, w, h);
         graphics.Dispose();
         return bitmap;
     }

@@ -66,22 +66,19 @@ public sealed partial class CameraCaptureForm : Form
         // --------------------------------------------- //
         // power cycle startup 
         // if no camera found then try to power cycle the camera
-        int iCameraCount = CameraController.CameraCount;
+        int cameraCount = CameraController.CameraCount;
         // The power cycle is only tried when no camera was found and at least one relay module is
         // present.
-        if ((iCameraCount == 0) && RelayHardware.ClassJsb283.GetNumberOfModules() >= 1)
+        if ((cameraCount == 0) && RelayHardware.ClassJsb283.GetNumberOfModules() >= 1)
         {
-            short modules = RelayHardware.ClassJsb283.GetNumberOfModules();
-            string count = Convert.ToString(modules);
-
             // address of the ethernet relay
-            string relay_ip = RelayNameTextBox.Text;
+            string relayAddress = RelayNameTextBox.Text;
 
             // to be on the safe side, do power cycle
-            RelayHardware.ClassJsb283.CloseRelay(relay_ip);
+            RelayHardware.ClassJsb283.CloseRelay(relayAddress);
             // The relay stays closed for 10 seconds before it is opened again.
             Thread.Sleep(10000);
-            RelayHardware.ClassJsb283.OpenRelay(relay_ip);
+            RelayHardware.ClassJsb283.OpenRelay(relayAddress);
 
             // Startup waits 15 seconds after the relay opens before processing starts. This
             // constructor holds the UI thread for about 25 seconds in all.
