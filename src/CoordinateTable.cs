@@ -3,7 +3,7 @@ using System.IO;
 
 public sealed class CoordinateTable
 {
-	public double[] numbers;
+	public double[] days;
 	public string[] firstDegreeText;
 	public string[] firstMinuteText;
 	public string[] secondDegreeText;
@@ -24,11 +24,11 @@ public sealed class CoordinateTable
 		LoadFile(path);
 		CoordinatePair result;
 
-		double first = Interpolate(numbers, firstDecimal, day);
+		double first = Interpolate(days, firstDecimal, day);
 		result.FirstDegrees = Math.Floor(first);
 		result.FirstMinutes = Math.Round((first - Math.Floor(first)) * 60d);
 
-		double second = Interpolate(numbers, secondDecimal, day);
+		double second = Interpolate(days, secondDecimal, day);
 		result.SecondDegrees = Math.Floor(second);
 		result.SecondMinutes = Math.Round((second - Math.Floor(second)) * 60d);
 
@@ -44,7 +44,7 @@ public sealed class CoordinateTable
 		string[] lines = File.ReadAllLines(path);
 		int count = lines.Length;
 
-		numbers = new double[count];
+		days = new double[count];
 		firstDegreeText = new string[count];
 		firstMinuteText = new string[count];
 		secondDegreeText = new string[count];
@@ -59,7 +59,7 @@ public sealed class CoordinateTable
 			// with file lines.
 			if (parts.Length == 3)
 			{
-				numbers[index] = Convert.ToDouble(parts[0].Substring(0, 3));
+				days[index] = Convert.ToDouble(parts[0].Substring(0, 3));
 				firstDegreeText[index] = parts[1].Substring(0, 2);
 				firstMinuteText[index] = parts[1].Substring(2, 2);
 				secondDegreeText[index] = parts[2].Substring(0, 2);
