@@ -146,8 +146,8 @@ public sealed partial class CameraCaptureForm : System.Windows.Forms.Form
     private int counter4;
     private bool flag4;
     /// <summary>
-    /// Same rule as FrameBuffer. Assigning a new Bitmap here does not release the previous one. A Bitmap
-    /// also cannot be drawn on two threads at once.
+    /// Same rule as FrameBuffer. Assigning a new Bitmap here does not release the previous one. A
+    /// Bitmap also cannot be drawn on two threads at once.
     /// </summary>
     private Bitmap ReferenceImage;
     private double[] values1;
